@@ -1,0 +1,40 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace StatusJ5000.Tracing
+{
+    public class ThreadExceptionHandler
+    {
+        public string SettingsPath;
+        private readonly TorlafenSupportReportST _supportReport;
+
+        public ThreadExceptionHandler(string sPath)
+        {
+            SettingsPath = sPath;
+            _supportReport = TorlafenSupportReportST.Instance;
+        }
+
+        public void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            ShowThreadExceptionDialog(e.Exception);
+            Application.Exit();
+        }
+
+        public void ShowThreadExceptionDialog(Exception ex)
+        {
+            string errorMsg = "Unhandled Exception:\r\n\r\n"
+                                + ex.Message
+                                + "\r\n\r\n"
+                                + ex.GetType()
+                                + "\r\n\r\nStack Trace:\r\n"
+                                + ex.StackTrace;
+            string errorMsgMessageBox = ex.Message + "\r\n\r\nCrash Report will be saved here:\r\n" + SettingsPath + ".zip";
+            string sSaveResult;
+            _supportReport.GenerateReport(SettingsPath, errorMsg, out sSaveResult, false);
+            FormMessageBox oMessageBox = new FormMessageBox(errorMsgMessageBox, "Unhandled Exception", "OK", DialogResult.OK);
+
+            oMessageBox.ShowDialog();
+        }
+    }
+}
