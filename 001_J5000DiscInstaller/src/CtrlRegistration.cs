@@ -10,8 +10,7 @@ using DevComponents.DotNetBar.Controls;
 using System.Diagnostics;
 using System.Management;
 using VelveRa;
-using VelveRa.UI;
-using VelveRa.Win32.Imaging;
+using StringHandler = StatusJ5000.StringHandlerST;
 
 namespace J5000DiscInstaller
 {

@@ -12,6 +12,7 @@ namespace J5000DiscInstaller
     using System.Linq;
     using System.Threading;
     using System.Windows.Forms;
+    using StringHandler = StatusJ5000.StringHandlerST;
 
     public class CtrlSoftwareInstaller : UserControl
     {

@@ -61,6 +61,7 @@ namespace StatusJ5000
             this.labelXAppVersionNumber = new DevComponents.DotNetBar.LabelX();
             this.checkBoxXBetaUpdates = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.buttonXCheckUpdates = new DevComponents.DotNetBar.ButtonX();
+            this.buttonXResetTest = new DevComponents.DotNetBar.ButtonX();
             this.panelEx1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -523,12 +524,22 @@ namespace StatusJ5000
             this.buttonXCheckUpdates.Text = "Check for updates";
             this.buttonXCheckUpdates.Click += new System.EventHandler(this.buttonXCheckUpdates_Click);
             // 
+            // buttonXResetTest
+            // 
+            this.buttonXResetTest.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.buttonXResetTest.Location = new System.Drawing.Point(327, 214);
+            this.buttonXResetTest.Name = "buttonXResetTest";
+            this.buttonXResetTest.Size = new System.Drawing.Size(90, 32);
+            this.buttonXResetTest.Text = "Align";
+            this.buttonXResetTest.Click += new System.EventHandler(this.buttonXResetTest_Click);
+            // 
             // FormTesting
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(733, 471);
             this.Controls.Add(this.buttonXCheckUpdates);
+            this.Controls.Add(this.buttonXResetTest);
             this.Controls.Add(this.checkBoxXBetaUpdates);
             this.Controls.Add(this.labelXAppVersionNumber);
             this.Controls.Add(this.labelX9);
@@ -592,5 +603,6 @@ namespace StatusJ5000
         private DevComponents.DotNetBar.LabelX labelXAppVersionNumber;
         private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxXBetaUpdates;
         private DevComponents.DotNetBar.ButtonX buttonXCheckUpdates;
+        private DevComponents.DotNetBar.ButtonX buttonXResetTest;
     }
 }

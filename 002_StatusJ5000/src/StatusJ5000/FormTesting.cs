@@ -246,7 +246,7 @@ namespace StatusJ5000
                         CloseApp();
                         return;
                     }
-                    else
+                    else if (!fUpdateRequired)
                     {
                         FormMessageBox mbox = new FormMessageBox("Everything is up to date.", "Updates", "OK", DialogResult.OK);
                         mbox.ShowDialog();

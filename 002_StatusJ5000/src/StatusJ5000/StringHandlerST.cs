@@ -35,5 +35,10 @@ namespace StatusJ5000
             }
             return res;
         }
+
+        public string GetString(string sID)
+        {
+            return Get(sID);
+        }
     }
 }

@@ -13,6 +13,7 @@ namespace SWFWUpdater
     using DevComponents.DotNetBar;
     using Microsoft.Win32;
     using VelveRa;
+    using StatusJ5000;
 
     using System.Reflection;
     using System.Globalization;

@@ -350,7 +350,7 @@ namespace StatusJ5000.Controls
             if (ev.Width < i.Width)
             {
                 float w = ev.Width;
-                float h = ((ev.Height * w) / i.Width);
+                float h = ((i.Height * w) / i.Width);
                 e.Graphics.DrawImage(i, 0, 0, w, h);
             }
             else
