@@ -37,9 +37,8 @@ namespace J5000DiscInstaller
             install.SetApplication(settings.ApplicationName, settings.InstallerArguments, settings.InstallerWaitFor, settings.InstallerPath);
             install.SetState(0);
             CtrlRegistration registration = new CtrlRegistration { MyString = strings, MyArrowEnabler = EnableArrow };
-            CtrlSoftwareInstaller workstation = new CtrlSoftwareInstaller { MyStringHandler = strings, MyArrowEnabler = EnableArrow };
-            workstation.SetState(3);
-            _pages = new Control[] { install, registration, workstation };
+            // The install page shows the Workstation download in its state 3
+            _pages = new Control[] { install, registration, install };
 
             ShowPage(0);
         }
@@ -52,6 +51,8 @@ namespace J5000DiscInstaller
         private void ShowPage(int page)
         {
             _page = page;
+            if (page == _pages.Length - 1)
+                ((CtrlSoftwareInstaller)_pages[page]).SetState(3);
             panelPage.Controls.Clear();
             panelPage.Controls.Add(_pages[page]);
             // Registration reads the serial number first and then switches the arrows on itself

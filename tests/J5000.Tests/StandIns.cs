@@ -21,30 +21,50 @@ namespace J5000.Tests
         public static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
         public static readonly string Folder = Path.Combine(Path.GetTempPath(), "J5000Tests" + Process.GetCurrentProcess().Id);
         public static readonly string StubLog = Path.Combine(Folder, "stubs.log");
+        public static readonly string PrinterList = Path.Combine(Folder, "printers.txt");
         public static readonly string AppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Syranex Corp", "J5000");
         private static readonly string Repo = Path.GetFullPath(Path.Combine(Bin, "..", "..", "..", "..", ".."));
         private static readonly List<Process> Started = new List<Process>();
+        private static readonly Control Ui;
         private static int _hosts;
         private static string _updateLink;
 
         static StandIns()
         {
             Directory.CreateDirectory(Folder);
-            File.WriteAllText(Path.Combine(Folder, "printers.txt"), "");
-            Environment.SetEnvironmentVariable("J5000_PRINTERS", Path.Combine(Folder, "printers.txt"));
+            File.WriteAllText(PrinterList, "");
+            Environment.SetEnvironmentVariable("J5000_PRINTERS", PrinterList);
             Environment.SetEnvironmentVariable("J5000_STUB_LOG", StubLog);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo, "stubs", "msiexec") + ":" + Path.Combine(Repo, "stubs", "shutdown") + ":" + Environment.GetEnvironmentVariable("PATH"));
             AppDomain.CurrentDomain.DomainUnload += (sender, e) => Started.ForEach(process => { try { process.Kill(); } catch (Exception) { } });
+
+            // Under Mono every await and BackgroundWorker event of WinForms code resumes on the
+            // first UI thread, so that thread lives as long as the tests. Application.Exit ends
+            // its loop, so the loop starts again.
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Control ui = null;
+            Thread thread = new Thread(() =>
+            {
+                ui = new Control();
+                ui.CreateControl();
+                ready.Set();
+                while (true)
+                    Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            Ui = ui;
         }
 
         /// <summary>
         /// Lists a J5000 at a loopback address of its own and starts its stand-in; returns host:port.
         /// </summary>
-        public static string StartPrinter(string name, uint serial, string port = "IP_")
+        public static string StartPrinter(string name, uint serial)
         {
             string host = "127.0.0." + (10 + Interlocked.Increment(ref _hosts));
             string address = host + ":" + FreePort(host);
-            File.AppendAllText(Path.Combine(Folder, "printers.txt"), name + "\tJ5000\t" + port + "\t" + address + "\n");
+            File.AppendAllText(PrinterList, name + "\tJ5000\tIP_\t" + address + "\n");
             Start("mono", string.Format("\"{0}\" \"{1}\" {2}", Path.Combine(Bin, "Printer.exe"), name, serial));
             WaitFor(() => Document(address, "/DevMgmt/ProductStatusDyn.xml") != null);
             return address;
@@ -102,19 +122,47 @@ namespace J5000.Tests
         }
 
         /// <summary>
-        /// Runs start on a UI thread of its own and waits for the form it opens.
+        /// Runs start on the UI thread and waits for the form it opens.
         /// </summary>
         public static T Open<T>(Action start) where T : Form
         {
-            Thread thread = new Thread(() => start()) { IsBackground = true };
+            List<Form> before = Forms();
+            Post(Ui, start);
+            return WaitFor(() => Forms().OfType<T>().FirstOrDefault(form => !before.Contains(form)));
+        }
+
+        /// <summary>
+        /// Runs a program's Main, which runs its own message loop, on a thread of its own and
+        /// waits for the form it opens.
+        /// </summary>
+        public static T Run<T>(Action main) where T : Form
+        {
+            List<Form> before = Forms();
+            Thread thread = new Thread(() => main()) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            return WaitFor(() => Forms().OfType<T>().FirstOrDefault());
+            return WaitFor(() => Forms().OfType<T>().FirstOrDefault(form => !before.Contains(form)));
+        }
+
+        /// <summary>
+        /// An open form of this type, or null.
+        /// </summary>
+        public static T Find<T>() where T : Form
+        {
+            return Forms().OfType<T>().LastOrDefault();
         }
 
         public static void On(Control control, Action action)
         {
             control.Invoke(action);
+        }
+
+        /// <summary>
+        /// Hands the action to the control's UI thread without waiting, for one that opens a dialog.
+        /// </summary>
+        public static void Post(Control control, Action action)
+        {
+            control.BeginInvoke(action);
         }
 
         public static T On<T>(Control control, Func<T> read)
@@ -136,21 +184,30 @@ namespace J5000.Tests
         /// </summary>
         public static string Answer(DialogResult result, int seconds = 30)
         {
+            return Dialog(dialog =>
+            {
+                Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => b.DialogResult == result || b.Text == result.ToString());
+                if (button == null)
+                    return null;
+                string said = dialog.Text + "\n" + string.Join("\n", Controls(dialog).Select(c => c.Text));
+                button.PerformClick();
+                return said;
+            }, seconds);
+        }
+
+        /// <summary>
+        /// Waits for a modal dialog that the handler takes (answers non-null) and returns the
+        /// handler's answer.
+        /// </summary>
+        public static string Dialog(Func<Form, string> handle, int seconds = 30)
+        {
             return WaitFor(() =>
             {
                 foreach (Form form in Forms())
                 {
-                    string said = On(form, () =>
-                    {
-                        Button button = Controls(form).OfType<Button>().FirstOrDefault(b => b.DialogResult == result || b.Text == result.ToString());
-                        if (!form.Modal || button == null)
-                            return null;
-                        string text = form.Text + "\n" + string.Join("\n", Controls(form).Select(c => c.Text));
-                        button.PerformClick();
-                        return text;
-                    });
-                    if (said != null)
-                        return said;
+                    string answer = On(form, () => form.Modal ? handle(form) : null);
+                    if (answer != null)
+                        return answer;
                 }
                 return null;
             }, seconds);

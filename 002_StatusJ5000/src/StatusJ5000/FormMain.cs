@@ -131,6 +131,8 @@ namespace StatusJ5000
             if (newJob || _ticks++ % 5 == 0)
             {
                 PrinterState state = await Task.Run(() => _lx2000.GetState(_printerName));
+                if (IsDisposed)
+                    return;
                 if (newJob)
                 {
                     _trace.LogMsg("New print job: " + job);
@@ -254,6 +256,7 @@ namespace StatusJ5000
             Controls.Add(tabControlMain);
             Text = "StatusJ5000";
             Shown += FormMain_Shown;
+            FormClosed += (sender, e) => timerStatus.Stop();
             VisibleChanged += (sender, e) => cartridgeControl.VisibilityChanged();
         }
 

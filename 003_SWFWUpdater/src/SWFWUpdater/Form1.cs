@@ -1210,7 +1210,7 @@ namespace SWFWUpdater
             progressBarX1.Enabled = false;
             progressBarX1.Text = "";
             progressBarX1.Value = 100;
-            panelExMessage.Text = progressBarX1.Text = fSWError ? myStringHandler.GetString("ErrUpdatingSW") :myStringHandler.GetString("UpdateComplete");
+            panelExMessage.Text = progressBarX1.Text = e.Error != null ? e.Error.Message : fSWError ? myStringHandler.GetString("ErrUpdatingSW") :myStringHandler.GetString("UpdateComplete");
             TopMost = false;
 
             if (e.Error != null)

@@ -22,5 +22,12 @@ namespace StatusJ5000.Properties
                     this[property.Name] = this[property.Name];
             };
         }
+
+        public override void Save()
+        {
+            // Mono does not keep saves from several threads apart, and the file breaks
+            lock (this)
+                base.Save();
+        }
     }
 }
