@@ -34,17 +34,22 @@ namespace J5000.Tests
         }
 
         [Fact]
-        public void A_second_start_with_the_printer_and_Align_starts_the_alignment_in_the_running_window()
+        public void A_second_start_with_a_printer_and_Align_aligns_that_printer_in_the_running_window()
         {
-            StandIns.StartPrinter("J5000 Second", 12);
-            string program = "\"" + Path.Combine(StandIns.Bin, "StatusJ5000.exe") + "\" \"J5000 Second\"";
+            string named = StandIns.StartPrinter("J5000 Second", 12);
+            string shown = StandIns.StartPrinter("J5000 Shown", 13);
+            // Without paper the alignment is sent at once, on the printer it was read from
+            Command(named, "paper out");
+            string program = "\"" + Path.Combine(Copy("StatusJ5000Second", "<StatusJ5000.Properties.Settings>", "<StatusJ5000.Properties.Settings>" + Setting("FirstLaunch", "False")), "StatusJ5000.exe") + "\"";
             long log = StandIns.LogMark(Log);
-            Process first = StandIns.Start("mono", program);
-            StandIns.WaitFor(() => StandIns.LogSince(Log, log).Contains("CartridgeControl Load"), 60);
+            Process first = StandIns.Start("mono", program + " \"J5000 Shown\"");
+            StandIns.WaitFor(() => StandIns.LogSince(Log, log).Contains("Updater quick check"), 60);
 
-            Process second = StandIns.Start("mono", program + " Align");
+            Process second = StandIns.Start("mono", program + " \"J5000 Second\" Align");
             Assert.True(second.WaitForExit(30000));
             StandIns.WaitFor(() => StandIns.LogSince(Log, log).Contains("Align cartridges button clicked"));
+            StandIns.WaitFor(() => !StandIns.Document(named, "/DevMgmt/ProductStatusDyn.xml").ToString().Contains("calibrationRequired"));
+            Assert.Contains("calibrationRequired", StandIns.Document(shown, "/DevMgmt/ProductStatusDyn.xml").ToString());
             Assert.False(first.HasExited);
             first.Kill();
         }
@@ -229,15 +234,7 @@ namespace J5000.Tests
         {
             StandIns.StartPrinter("J5000 Update", 20);
             // A copy of the program, its App.config pointed at this run's update server
-            string copy = Path.Combine(StandIns.Folder, "StatusJ5000");
-            foreach (string file in Directory.GetFiles(StandIns.Bin, "*", SearchOption.AllDirectories))
-            {
-                string target = Path.Combine(copy, file.Substring(StandIns.Bin.Length).TrimStart('/'));
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target);
-            }
-            string config = Path.Combine(copy, "StatusJ5000.exe.config");
-            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8000/J5000Update.xml", StandIns.UpdateLink()));
+            string copy = Copy("StatusJ5000", "http://127.0.0.1:8000/J5000Update.xml", StandIns.UpdateLink());
             string updaterLog = Path.Combine(StandIns.AppData, "SWFWUpdater", "SWFWUpdater.log");
             long log = StandIns.LogMark(updaterLog);
 
@@ -290,6 +287,7 @@ namespace J5000.Tests
                 Assert.Contains("J5000.txt", names);
                 Assert.Contains("StatusJ5000.log", names);
                 Assert.Contains("StatusJ5000Crash.zip", names);
+                Assert.Contains("J5000 Report-IoMgmtAdapters.SyranexStatusJ5000.xml", names);
             }
             Assert.False(File.Exists(crash));
             StandIns.On(form, form.Close);
@@ -307,6 +305,29 @@ namespace J5000.Tests
             StandIns.On(form, () => form.CommandLinePrinterName(printer));
             StandIns.WaitFor(() => Text(form, "labelXStatus") == "<b>Calibration required</b>");
             return form;
+        }
+
+        /// <summary>
+        /// A copy of the program in a folder of this name, with the text in its App.config replaced;
+        /// returns the folder.
+        /// </summary>
+        private static string Copy(string name, string text, string replacement)
+        {
+            string copy = Path.Combine(StandIns.Folder, name);
+            foreach (string file in Directory.GetFiles(StandIns.Bin, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(copy, file.Substring(StandIns.Bin.Length).TrimStart('/'));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            string config = Path.Combine(copy, "StatusJ5000.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace(text, replacement));
+            return copy;
+        }
+
+        private static string Setting(string name, string value)
+        {
+            return "<setting name=\"" + name + "\" serializeAs=\"String\"><value>" + value + "</value></setting>";
         }
 
         /// <summary>

@@ -81,16 +81,22 @@ namespace StatusJ5000
         public void CommandLineProcess(string process)
         {
             tabControlMain.SelectedTab = tabPageCartridge;
-            if (process.Equals("Align", StringComparison.OrdinalIgnoreCase))
-                cartridgeControl.AlignPrinter();
-            else if (process.Equals("ChangeCartridge", StringComparison.OrdinalIgnoreCase))
-                cartridgeControl.ChangeCartridge();
+            // Runs after CommandLinePrinterName, so on the printer handed over with it
+            BeginInvoke((Action)(() =>
+            {
+                if (process.Equals("Align", StringComparison.OrdinalIgnoreCase))
+                    cartridgeControl.AlignPrinter();
+                else if (process.Equals("ChangeCartridge", StringComparison.OrdinalIgnoreCase))
+                    cartridgeControl.ChangeCartridge();
+            }));
         }
 
         public void CommandLinePrinterName(string printerName)
         {
             _printerName = printerName;
             labelXPrinter.Text = printerName;
+            // The printer that the cartridge procedures work on is the one LX2000 read last
+            _lx2000.GetState(printerName);
             _ticks = 0;
         }
 

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Configuration;
 
 namespace StatusJ5000.Properties
@@ -11,7 +12,7 @@ namespace StatusJ5000.Properties
             if (section != null)
             {
                 foreach (SettingElement element in section.Settings)
-                    this[element.Name] = element.Value.ValueXml.InnerText;
+                    this[element.Name] = TypeDescriptor.GetConverter(Properties[element.Name].PropertyType).ConvertFromInvariantString(element.Value.ValueXml.InnerText);
             }
 
             // Mono also writes a value that was never set as empty and reads it back as such, so

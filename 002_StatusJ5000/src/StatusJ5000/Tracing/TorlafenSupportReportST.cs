@@ -158,7 +158,7 @@ namespace StatusJ5000.Tracing
             try
             {
                 string[] sDynFiles = Directory.GetFiles(Path.GetTempPath(), "*Dyn.*.xml");
-                string[] sAdapterFiles = Directory.GetFiles(Path.GetTempPath(), "*IoMgmtAdapters.xml");
+                string[] sAdapterFiles = Directory.GetFiles(Path.GetTempPath(), "*IoMgmtAdapters.*.xml");
                 foreach (string f in sDynFiles) sFiles.Add(f);
                 foreach (string f in sAdapterFiles) sFiles.Add(f);
             }
