@@ -33,6 +33,9 @@ namespace J5000.Tests
         {
             Directory.CreateDirectory(Folder);
             File.WriteAllText(PrinterList, "");
+            // The installed driver, in the spooler stand-in's driver folder
+            Directory.CreateDirectory(Path.Combine(Folder, "drivers", "3"));
+            File.Copy(Path.Combine(Bin, "bbbytxdrv13.dll"), Path.Combine(Folder, "drivers", "3", "bbbytxdrv13.dll"));
             Environment.SetEnvironmentVariable("J5000_PRINTERS", PrinterList);
             Environment.SetEnvironmentVariable("J5000_STUB_LOG", StubLog);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo, "stubs", "msiexec") + ":" + Path.Combine(Repo, "stubs", "shutdown") + ":" + Environment.GetEnvironmentVariable("PATH"));

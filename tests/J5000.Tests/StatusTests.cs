@@ -237,10 +237,13 @@ namespace J5000.Tests
             string copy = Copy("StatusJ5000", "http://127.0.0.1:8000/J5000Update.xml", StandIns.UpdateLink());
             string updaterLog = Path.Combine(StandIns.AppData, "SWFWUpdater", "SWFWUpdater.log");
             long log = StandIns.LogMark(updaterLog);
+            long statusLog = StandIns.LogMark(Log);
 
             Process status = StandIns.Start("mono", "\"" + Path.Combine(copy, "StatusJ5000.exe") + "\" \"J5000 Update\"");
             StandIns.Start("xdotool", "search --sync --name \"^Update Available$\" key --window %@ Return");
             Assert.True(status.WaitForExit(60000));
+            // The printer's versions and the driver's, from the spooler stand-in's driver folder
+            Assert.Contains("-fwprinter\"J5000 Update\" -mainfwverJPFZFN1404AR -fwver3.12 -pgaver27 -printerdriverver1.0.0.0 -ethernetTrue -updatelink", StandIns.LogSince(Log, statusLog));
             StandIns.WaitFor(() => StandIns.LogSince(updaterLog, log).Contains("RunAfter: " + Path.Combine(copy, "StatusJ5000.exe")));
             StandIns.Start("pkill", "-f " + Path.Combine(copy, "SWFWUpdater")).WaitForExit();
         }

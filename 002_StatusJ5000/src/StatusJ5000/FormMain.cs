@@ -112,6 +112,8 @@ namespace StatusJ5000
             {
                 bool fUpdateAvailable = false;
                 bool fUpdateRejected = false;
+                // The check passes the versions of the printer that LX2000 read last
+                await Task.Run(() => _lx2000.GetState(_printerName));
                 if (await Task.Run(() => Updates.CheckUpdates(false, out fUpdateAvailable, out fUpdateRejected, this, false)))
                 {
                     _appSettings.LastUpdateCheck = DateTime.Now;
