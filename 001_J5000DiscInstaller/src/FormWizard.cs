@@ -53,11 +53,15 @@ namespace J5000DiscInstaller
             _page = page;
             if (page == _pages.Length - 1)
                 ((CtrlSoftwareInstaller)_pages[page]).SetState(3);
-            panelPage.Controls.Clear();
-            panelPage.Controls.Add(_pages[page]);
-            // Registration reads the serial number first and then switches the arrows on itself
+            // Registration reads the serial number when it loads, once per control: each visit gets a new one
+            CtrlRegistration registration = _pages[page] as CtrlRegistration;
+            if (registration != null && registration.Created)
+                _pages[page] = new CtrlRegistration { MyString = registration.MyString, MyArrowEnabler = EnableArrow };
+            // It switches the arrows on itself once it has read, so they go off before it loads
             EnableArrow(0, !(_pages[page] is CtrlRegistration));
             EnableArrow(1, !(_pages[page] is CtrlRegistration));
+            panelPage.Controls.Clear();
+            panelPage.Controls.Add(_pages[page]);
         }
 
         private void Arrow(int nArrow)

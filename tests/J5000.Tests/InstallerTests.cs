@@ -24,9 +24,16 @@ namespace J5000.Tests
                 FormWizard wizard = Run("/bin/sleep", "2", "sleep.exe");
                 Install(wizard);
 
-                Next(wizard);
-                Control registration = StandIns.Field<Control[]>(wizard, "_pages")[1];
-                StandIns.WaitFor(() => Text(registration, "SyranexPrinterSerialNumber") == "20261218", 60);
+                // Registration, back to the install page and to registration again, which reads the printer anew
+                foreach (bool back in new[] { true, false })
+                {
+                    Next(wizard);
+                    Control registration = StandIns.Field<Control[]>(wizard, "_pages")[1];
+                    StandIns.WaitFor(() => Text(registration, "SyranexPrinterSerialNumber") == "20261218", 60);
+                    StandIns.WaitFor(() => StandIns.On(wizard, () => StandIns.Field<Button>(wizard, "buttonBack").Enabled && StandIns.Field<Button>(wizard, "buttonNext").Enabled));
+                    if (back)
+                        StandIns.On(wizard, StandIns.Field<Button>(wizard, "buttonBack").PerformClick);
+                }
 
                 Next(wizard);
                 Control workstation = StandIns.Field<Control[]>(wizard, "_pages")[2];
