@@ -35,15 +35,16 @@ namespace J5000.Tests
             File.WriteAllText(PrinterList, "");
             // The installed driver, in the spooler stand-in's driver folder
             Directory.CreateDirectory(Path.Combine(Folder, "drivers", "3"));
-            File.Copy(Path.Combine(Bin, "bbbytxdrv13.dll"), Path.Combine(Folder, "drivers", "3", "bbbytxdrv13.dll"));
+            File.Copy(Path.Combine(Bin, "bbbytxdrv13.dll"), Path.Combine(Folder, "drivers", "3", "bbbytxdrv13.dll"), true);
             Environment.SetEnvironmentVariable("J5000_PRINTERS", PrinterList);
             Environment.SetEnvironmentVariable("J5000_STUB_LOG", StubLog);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo, "stubs", "msiexec") + ":" + Path.Combine(Repo, "stubs", "shutdown") + ":" + Environment.GetEnvironmentVariable("PATH"));
             AppDomain.CurrentDomain.DomainUnload += (sender, e) => Started.ForEach(process => { try { process.Kill(); } catch (Exception) { } });
 
-            // Under Mono every await and BackgroundWorker event of WinForms code resumes on the
-            // first UI thread, so that thread lives as long as the tests. Application.Exit ends
-            // its loop, so the loop starts again.
+            // Mono's WinForms context resumes every await and BackgroundWorker event on the first UI
+            // thread of the process; each UI thread here gets a context of its own instead, as a
+            // program's one UI thread has. Application.Exit ends a loop, so the loop starts again.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             ManualResetEvent ready = new ManualResetEvent(false);
             Control ui = null;
             Thread thread = new Thread(() =>
@@ -52,7 +53,10 @@ namespace J5000.Tests
                 ui.CreateControl();
                 ready.Set();
                 while (true)
+                {
+                    SynchronizationContext.SetSynchronizationContext(new ThreadContext(ui));
                     Application.Run();
+                }
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -141,7 +145,13 @@ namespace J5000.Tests
         public static T Run<T>(Action main) where T : Form
         {
             List<Form> before = Forms();
-            Thread thread = new Thread(() => main()) { IsBackground = true };
+            Thread thread = new Thread(() =>
+            {
+                Control control = new Control();
+                control.CreateControl();
+                SynchronizationContext.SetSynchronizationContext(new ThreadContext(control));
+                main();
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             return WaitFor(() => Forms().OfType<T>().FirstOrDefault(form => !before.Contains(form)));
@@ -273,6 +283,34 @@ namespace J5000.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+
+        /// <summary>
+        /// Posts to the UI thread that made the control.
+        /// </summary>
+        private class ThreadContext : SynchronizationContext
+        {
+            private readonly Control _control;
+
+            public ThreadContext(Control control)
+            {
+                _control = control;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _control.BeginInvoke(d, state);
+            }
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                _control.Invoke(d, state);
+            }
+
+            public override SynchronizationContext CreateCopy()
+            {
+                return this;
+            }
         }
     }
 }

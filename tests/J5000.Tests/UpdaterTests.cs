@@ -93,6 +93,10 @@ namespace J5000.Tests
 
         internal static Form1 Run(params string[] args)
         {
+            // An update leaves the firmware zip it read open until the collector closes it, and
+            // Mono refuses the next update of this process the same file until then
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             MethodInfo main = typeof(Form1).Assembly.GetType("SWFWUpdater.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
             return StandIns.Run<Form1>(() => main.Invoke(null, new object[] { args }));
         }
