@@ -29,7 +29,7 @@ namespace J5000.Tests
                 {
                     Next(wizard);
                     Control registration = StandIns.Field<Control[]>(wizard, "_pages")[1];
-                    StandIns.WaitFor(() => Text(registration, "SyranexPrinterSerialNumber") == "20261218", 60);
+                    StandIns.WaitFor(() => StandIns.Text(registration, "SyranexPrinterSerialNumber") == "20261218", 60);
                     StandIns.WaitFor(() => StandIns.On(wizard, () => StandIns.Field<Button>(wizard, "buttonBack").Enabled && StandIns.Field<Button>(wizard, "buttonNext").Enabled));
                     if (back)
                         StandIns.On(wizard, StandIns.Field<Button>(wizard, "buttonBack").PerformClick);
@@ -37,8 +37,8 @@ namespace J5000.Tests
 
                 Next(wizard);
                 Control workstation = StandIns.Field<Control[]>(wizard, "_pages")[2];
-                Assert.Equal("Syranex Workstation", Text(workstation, "reflectionLabel1"));
-                Assert.Equal("Download", Text(workstation, "SyranexWorkstationDownloadLink"));
+                Assert.Equal("Syranex Workstation", StandIns.Text(workstation, "reflectionLabel1"));
+                Assert.Equal("Download", StandIns.Text(workstation, "SyranexWorkstationDownloadLink"));
                 Next(wizard);
                 StandIns.WaitFor(() => wizard.IsDisposed);
             }
@@ -73,7 +73,7 @@ namespace J5000.Tests
                 Next(wizard);
                 Control registration = StandIns.Field<Control[]>(wizard, "_pages")[1];
                 StandIns.WaitFor(() => StandIns.On(wizard, () => StandIns.Field<Button>(wizard, "buttonNext").Enabled));
-                Assert.Equal("Connect the printer to read its serial number", Text(registration, "SyranexPrinterSerialNumber"));
+                Assert.Equal("Connect the printer to read its serial number", StandIns.Text(registration, "SyranexPrinterSerialNumber"));
                 StandIns.On(wizard, wizard.Close);
             }
             finally
@@ -98,10 +98,10 @@ namespace J5000.Tests
         private static Control Install(FormWizard wizard)
         {
             Control install = StandIns.Field<Control[]>(wizard, "_pages")[0];
-            Assert.Equal("Click the right arrow to install Test App from this disc.", Text(install, "labelXMsg"));
+            Assert.Equal("Click the right arrow to install Test App from this disc.", StandIns.Text(install, "labelXMsg"));
             Next(wizard);
-            Assert.Equal("Installing, please wait...", Text(install, "labelXMsg"));
-            StandIns.WaitFor(() => Text(install, "labelXMsg") == "Test App has been installed. Click the right arrow to continue.", 90);
+            Assert.Equal("Installing, please wait...", StandIns.Text(install, "labelXMsg"));
+            StandIns.WaitFor(() => StandIns.Text(install, "labelXMsg") == "Test App has been installed. Click the right arrow to continue.", 90);
             Assert.True(StandIns.On(wizard, () => StandIns.Field<Button>(wizard, "buttonNext").Enabled));
             return install;
         }
@@ -109,11 +109,6 @@ namespace J5000.Tests
         private static void Next(FormWizard wizard)
         {
             StandIns.On(wizard, StandIns.Field<Button>(wizard, "buttonNext").PerformClick);
-        }
-
-        private static string Text(Control owner, string control)
-        {
-            return StandIns.On(owner, () => StandIns.Field<Control>(owner, control).Text);
         }
     }
 }

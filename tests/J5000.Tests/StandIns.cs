@@ -184,6 +184,14 @@ namespace J5000.Tests
         }
 
         /// <summary>
+        /// The text of the owner's control of that field name, read on its UI thread.
+        /// </summary>
+        public static string Text(Control owner, string control)
+        {
+            return On(owner, () => Field<Control>(owner, control).Text);
+        }
+
+        /// <summary>
         /// A private field of the object, such as a form's control.
         /// </summary>
         public static T Field<T>(object owner, string name)

@@ -29,7 +29,7 @@ namespace J5000.Tests
             StandIns.StartPrinter("J5000 Window", 11);
             FormMain form = Open("J5000 Window");
 
-            Assert.Equal("Cyan 100%<br/>Magenta 100%<br/>Yellow 100%<br/>Black 100%", Text(form, "labelXInk"));
+            Assert.Equal("Cyan 100%<br/>Magenta 100%<br/>Yellow 100%<br/>Black 100%", StandIns.Text(form, "labelXInk"));
             StandIns.On(form, form.Close);
         }
 
@@ -62,10 +62,10 @@ namespace J5000.Tests
 
             StandIns.Post(form, StandIns.Field<ButtonX>(form, "buttonXDetails").PerformClick);
             FormPrinterDetails details = StandIns.WaitFor(() => StandIns.Find<FormPrinterDetails>());
-            StandIns.WaitFor(() => Text(details, "labelXSerialNumberString") == "CN00004712, 4712");
-            Assert.Equal(address, Text(details, "labelXIPAddressString"));
-            Assert.Equal("TOF: 120 Present: 310 Cut: 450 Horiz: 16", Text(details, "labelXFactoryOffsetValues"));
-            Assert.Equal("Paper In", Text(details, "labelXPaperStatusString"));
+            StandIns.WaitFor(() => StandIns.Text(details, "labelXSerialNumberString") == "CN00004712, 4712");
+            Assert.Equal(address, StandIns.Text(details, "labelXIPAddressString"));
+            Assert.Equal("TOF: 120 Present: 310 Cut: 450 Horiz: 16", StandIns.Text(details, "labelXFactoryOffsetValues"));
+            Assert.Equal("Paper In", StandIns.Text(details, "labelXPaperStatusString"));
             StandIns.On(details, details.Close);
             StandIns.On(form, form.Close);
         }
@@ -78,20 +78,20 @@ namespace J5000.Tests
             StandIns.Post(form, StandIns.Field<ButtonX>(form, "buttonXTesting").PerformClick);
             FormTesting testing = StandIns.WaitFor(() => StandIns.Find<FormTesting>());
 
-            StandIns.WaitFor(() => Text(testing, "labelX_FwVer") == "FW Version:  JPFZFN1404AR  (2016-02-08)");
-            Assert.Equal("C=100 M=100 Y=100 K=100", Text(testing, "labelX_inkRemaining"));
-            Assert.Equal("3.12 2016-02 (EBC4) (27)", Text(testing, "labelX_torlafenFirmwareVersion"));
+            StandIns.WaitFor(() => StandIns.Text(testing, "labelX_FwVer") == "FW Version:  JPFZFN1404AR  (2016-02-08)");
+            Assert.Equal("C=100 M=100 Y=100 K=100", StandIns.Text(testing, "labelX_inkRemaining"));
+            Assert.Equal("3.12 2016-02 (EBC4) (27)", StandIns.Text(testing, "labelX_torlafenFirmwareVersion"));
 
             Click(testing, "buttonX_sendCommand", "textBoxX_commandToSend", "cover open");
             Click(testing, "buttonX_getStatus");
-            Assert.Contains("coverOpen", Text(testing, "labelX_printerStatus"));
-            Assert.Equal("1", Text(testing, "labelX_torlafenRecordNum"));
+            Assert.Contains("coverOpen", StandIns.Text(testing, "labelX_printerStatus"));
+            Assert.Equal("1", StandIns.Text(testing, "labelX_torlafenRecordNum"));
 
             string commandFile = Path.Combine(StandIns.Folder, "close.txt");
             File.WriteAllText(commandFile, "cover close");
             Click(testing, "buttonX_sendFile", "textBoxX_fileToSend", commandFile);
             Click(testing, "buttonX_getStatus");
-            Assert.DoesNotContain("coverOpen", Text(testing, "labelX_printerStatus"));
+            Assert.DoesNotContain("coverOpen", StandIns.Text(testing, "labelX_printerStatus"));
 
             string printFile = Path.Combine(StandIns.Folder, "direct.prn");
             File.WriteAllText(printFile, "direct label");
@@ -118,19 +118,19 @@ namespace J5000.Tests
             FormMain form = Open("J5000 First", true);
             CartridgeControl cartridge = Tab<CartridgeControl>(form, "tabPageCartridge", "cartridgeControl");
 
-            Assert.Contains("Welcome", Text(cartridge, "labelXFirstLaunchInstructions"));
+            Assert.Contains("Welcome", StandIns.Text(cartridge, "labelXFirstLaunchInstructions"));
             foreach (string step in new[] { "Step 1", "Step 2", "Step 3", "Step 4", "priming" })
             {
                 Click(cartridge, "buttonXFirstNext");
-                Assert.Contains(step, Text(cartridge, "labelXFirstLaunchInstructions"));
+                Assert.Contains(step, StandIns.Text(cartridge, "labelXFirstLaunchInstructions"));
             }
             StandIns.WaitFor(() => StandIns.On(cartridge, () => StandIns.Field<ButtonX>(cartridge, "buttonXFirstNext").Visible));
 
             Click(cartridge, "buttonXFirstNext");
-            Assert.Contains("Step 3", Text(cartridge, "labelXCartridgeInstructions"));
+            Assert.Contains("Step 3", StandIns.Text(cartridge, "labelXCartridgeInstructions"));
             Assert.True(Settings.Default.FirstLaunch);
             Click(cartridge, "buttonXNext");
-            Assert.Contains("Step 4", Text(cartridge, "labelXCartridgeInstructions"));
+            Assert.Contains("Step 4", StandIns.Text(cartridge, "labelXCartridgeInstructions"));
             FinishAlignment(cartridge);
 
             StandIns.WaitFor(() => !Settings.Default.FirstLaunch);
@@ -146,12 +146,12 @@ namespace J5000.Tests
             CartridgeControl cartridge = Tab<CartridgeControl>(form, "tabPageCartridge", "cartridgeControl");
 
             Click(cartridge, "buttonXAlignPrinthead");
-            Assert.Contains("Step 1", Text(cartridge, "labelXCartridgeInstructions"));
+            Assert.Contains("Step 1", StandIns.Text(cartridge, "labelXCartridgeInstructions"));
             Click(cartridge, "buttonXNext");
-            Assert.Contains("Step 2", Text(cartridge, "labelXCartridgeInstructions"));
+            Assert.Contains("Step 2", StandIns.Text(cartridge, "labelXCartridgeInstructions"));
             Assert.Equal(1, Pages(address));
             Click(cartridge, "buttonXNext");
-            Assert.Contains("Step 3", Text(cartridge, "labelXCartridgeInstructions"));
+            Assert.Contains("Step 3", StandIns.Text(cartridge, "labelXCartridgeInstructions"));
 
             Command(address, "cover open");
             StandIns.Post(cartridge, StandIns.Field<ButtonX>(cartridge, "buttonXNext").PerformClick);
@@ -173,7 +173,7 @@ namespace J5000.Tests
             CartridgeControl cartridge = Tab<CartridgeControl>(form, "tabPageCartridge", "cartridgeControl");
 
             Click(cartridge, "buttonXCleanPrinthead");
-            Assert.Contains("Cleaning the printhead", Text(cartridge, "labelXCartridgeInstructions"));
+            Assert.Contains("Cleaning the printhead", StandIns.Text(cartridge, "labelXCartridgeInstructions"));
             StandIns.WaitFor(() => StandIns.Value(address, "/DevMgmt/ConsumableConfigDyn.xml", "ConsumablePercentageLevelRemaining") == "97");
             // The clean itself then takes 70 s; the window is closed before
             StandIns.On(form, form.Close);
@@ -190,9 +190,9 @@ namespace J5000.Tests
             foreach (string step in new[] { "Step 2", "Step 3", "Step 4" })
             {
                 Click(cartridge, "buttonXNext");
-                Assert.Contains(step, Text(cartridge, "labelXCartridgeInstructions"));
+                Assert.Contains(step, StandIns.Text(cartridge, "labelXCartridgeInstructions"));
             }
-            Assert.Equal("Finish", Text(cartridge, "buttonXNext"));
+            Assert.Equal("Finish", StandIns.Text(cartridge, "buttonXNext"));
             Click(cartridge, "buttonXNext");
             Assert.True(StandIns.On(cartridge, () => StandIns.Field<PanelEx>(cartridge, "panelExCartridgeOptions").Visible));
             StandIns.On(form, form.Close);
@@ -218,7 +218,7 @@ namespace J5000.Tests
             {
                 Click(cost, "buttonXRefresh");
                 System.Threading.Thread.Sleep(1000);
-                return Text(cost, "labelXCostInfo").Contains("Cyan") ? Text(cost, "labelXCostInfo") : null;
+                return StandIns.Text(cost, "labelXCostInfo").Contains("Cyan") ? StandIns.Text(cost, "labelXCostInfo") : null;
             });
             Assert.Contains("File: quote.prn", text);
             Assert.Contains("Cyan: 0.027, 1059 labels remain", text);
@@ -306,7 +306,7 @@ namespace J5000.Tests
             Settings.Default.LastUpdateCheck = DateTime.Now;
             FormMain form = StandIns.Open<FormMain>(() => new FormMain().Show());
             StandIns.On(form, () => form.CommandLinePrinterName(printer));
-            StandIns.WaitFor(() => Text(form, "labelXStatus") == "<b>Calibration required</b>");
+            StandIns.WaitFor(() => StandIns.Text(form, "labelXStatus") == "<b>Calibration required</b>");
             return form;
         }
 
@@ -348,7 +348,7 @@ namespace J5000.Tests
             foreach (string step in new[] { "Step 5", "Step 6" })
             {
                 Click(cartridge, "buttonXNext");
-                Assert.Contains(step, Text(cartridge, "labelXCartridgeInstructions"));
+                Assert.Contains(step, StandIns.Text(cartridge, "labelXCartridgeInstructions"));
             }
             Click(cartridge, "buttonXNext");
         }
@@ -361,11 +361,6 @@ namespace J5000.Tests
                     StandIns.Field<TextBoxX>(owner, textBox).Text = text;
                 StandIns.Field<ButtonX>(owner, button).PerformClick();
             });
-        }
-
-        private static string Text(Control owner, string control)
-        {
-            return StandIns.On(owner, () => StandIns.Field<Control>(owner, control).Text);
         }
 
         private static void Command(string address, string command)
