@@ -151,6 +151,10 @@ namespace J5000DiscInstaller
 
         private void backgroundWorker_getSerialNum_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                _trace.LogException(e.Error, false);
+            }
             progressBarX1.Visible = false;
             _currentStep = 1;
             UpdateUIForStep();
@@ -172,6 +176,7 @@ namespace J5000DiscInstaller
             }
             catch (Exception m)
             {
+                _trace.LogException(m, true);
             }
         }
 

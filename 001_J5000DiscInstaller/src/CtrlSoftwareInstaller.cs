@@ -182,8 +182,10 @@ namespace J5000DiscInstaller
                     try
                     {
                         this._trace.LogMsg("Calling process:  " + info.FileName + " " + info.Arguments);
-                        Process p = Process.Start(info);
-                        p.WaitForExit(600000);
+                        using (Process p = Process.Start(info))
+                        {
+                            e.Result = p.WaitForExit(600000);
+                        }
                     }
                     catch (Exception exc)
                     {
@@ -201,6 +203,7 @@ namespace J5000DiscInstaller
                     catch (Exception exc)
                     {
                         this._trace.LogException(exc, true);
+                        return;
                     }
 
                     this._trace.LogMsg("Wait for " + param.InstallerWaitFor + " to start...");
@@ -238,6 +241,7 @@ namespace J5000DiscInstaller
                             if (nNew <= nCurrent)
                             {
                                 this._trace.LogMsg(param.InstallerWaitFor + " completed.  Continue");
+                                e.Result = true;
                                 break;
                             }
                             Thread.Sleep(1000);
@@ -254,25 +258,37 @@ namespace J5000DiscInstaller
 
                 }
             }
-
+            Thread.Sleep(2000);
         }
 
         public static int CheckForProcessByName(string processName)
         {
-            ManagementClass mgmtClass = new ManagementClass("Win32_Process");
+            using (ManagementClass mgmtClass = new ManagementClass("Win32_Process"))
+            using (ManagementObjectCollection processes = mgmtClass.GetInstances())
+            {
+                int nCount = (from ManagementObject mo in processes
+                              where mo["Name"].ToString().ToLower() == processName.ToLower()
+                              select mo).Count();
 
-            int nCount = (from ManagementObject mo in mgmtClass.GetInstances()
-                          where mo["Name"].ToString().ToLower() == processName.ToLower()
-                          select mo).Count();
-
-            return nCount;
+                return nCount;
+            }
         }
 
         private void backgroundWorkerInstall_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Thread.Sleep(2000);
-            this._nState = 2;
+            if (e.Error != null)
+            {
+                this._trace.LogException(e.Error, false);
+            }
+            // Installed only when the installer ran to its end; else the page offers to install again
+            bool fInstalled = e.Error == null && Equals(e.Result, true);
+            this._nState = fInstalled ? 2 : 0;
             this.UpdateUIForState();
+            if (!fInstalled)
+            {
+                this.MyArrowEnabler(1, true);
+                this.labelXMsg.Text = this.MyStringHandler.Get("cInstallFailed").Replace("%APP%", this._application);
+            }
         }
 
         private void SyranexWorkstationDownloadLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

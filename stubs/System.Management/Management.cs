@@ -3,6 +3,7 @@
 // processes and Win32_OperatingSystem from what this machine reports; other classes are empty.
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -48,7 +49,7 @@ namespace System.Management
         public string QueryString { get; set; }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : Component
     {
         private readonly ObjectQuery _query;
 
@@ -68,7 +69,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementClass
+    public class ManagementClass : Component
     {
         private readonly string _className;
 
@@ -83,7 +84,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> _objects;
 
@@ -96,9 +97,13 @@ namespace System.Management
         {
             return _objects.GetEnumerator();
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObject
+    public class ManagementObject : Component
     {
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 

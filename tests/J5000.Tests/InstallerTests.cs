@@ -62,6 +62,18 @@ namespace J5000.Tests
         }
 
         [Fact]
+        public void An_installer_that_cannot_start_is_not_shown_as_installed_and_can_be_tried_again()
+        {
+            FormWizard wizard = Run(Path.Combine(StandIns.Folder, "Missing Setup.exe"), "/quiet", "Missing Setup.exe");
+            Control install = StandIns.Field<Control[]>(wizard, "_pages")[0];
+            Next(wizard);
+            Assert.StartsWith("Exception\n", StandIns.Answer(DialogResult.OK));
+            StandIns.WaitFor(() => StandIns.Text(install, "labelXMsg") == "Test App could not be installed. Click the right arrow to try again.", 20);
+            Assert.True(StandIns.On(wizard, () => StandIns.Field<Button>(wizard, "buttonNext").Enabled));
+            StandIns.On(wizard, wizard.Close);
+        }
+
+        [Fact]
         public void Registration_shows_the_watermark_when_no_printer_of_the_driver_is_listed()
         {
             string list = File.ReadAllText(StandIns.PrinterList);
