@@ -24,15 +24,18 @@ namespace J5000.Tests
         [InlineData("-swver2.3.0", 3)]
         [InlineData("-swver2.4.0 -fwprinter\"J5000 Quick\" -mainfwverJPFZFN1405AR -fwver3.12 -pgaver28 -ethernetTrue", 2)]
         [InlineData("-swver2.4.0 -printerdriverver1.1.0.0", 1)]
+        [InlineData("-fwprinter\"J5000 Quick\" -mainfwverJPFZFN1405AR -fwver3.12 -pgaver28 -ethernetTrue", 2)]
         public void Quick_check_exits_with_what_is_newer(string versions, int exitCode)
         {
             Assert.Equal(exitCode, QuickCheck(_link + " " + versions));
         }
 
-        [Fact]
-        public void Quick_check_without_the_update_server_exits_0()
+        [Theory]
+        [InlineData("-swver2.3.0")]
+        [InlineData("-fwprinter\"J5000 Quick\" -mainfwverJPFZFN1405AR -fwver3.12 -pgaver28 -ethernetTrue")]
+        public void Quick_check_without_the_update_server_exits_0(string versions)
         {
-            Assert.Equal(0, QuickCheck("-updatelinkhttp://127.0.0.1:9/J5000Update.xml -swver2.3.0"));
+            Assert.Equal(0, QuickCheck("-updatelinkhttp://127.0.0.1:9/J5000Update.xml " + versions));
         }
 
         [Fact]
@@ -84,6 +87,28 @@ namespace J5000.Tests
             Assert.Contains("The printer firmware could not be updated.", StandIns.Answer(DialogResult.OK));
         }
 
+        [Fact]
+        public void An_installer_that_fails_ends_in_the_software_error()
+        {
+            string failing = Path.Combine(StandIns.Folder, "failing");
+            Directory.CreateDirectory(failing);
+            File.WriteAllText(Path.Combine(failing, "msiexec.exe"), "#!/bin/sh\nexit 1\n");
+            StandIns.Start("chmod", "+x \"" + Path.Combine(failing, "msiexec.exe") + "\"").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", failing + ":" + path);
+            try
+            {
+                Form1 form = Run(_link, "-swver2.3.0");
+                ClickUpdate(form);
+                Assert.Contains("The software could not be updated.", StandIns.Answer(DialogResult.OK, 60));
+                StandIns.WaitFor(() => form.IsDisposed);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
         private static int QuickCheck(string arguments)
         {
             Process updater = StandIns.Start("mono", "\"" + Path.Combine(StandIns.Bin, "SWFWUpdater.exe") + "\" " + arguments + " -quickcheck");
@@ -93,10 +118,6 @@ namespace J5000.Tests
 
         internal static Form1 Run(params string[] args)
         {
-            // An update leaves the firmware zip it read open until the collector closes it, and
-            // Mono refuses the next update of this process the same file until then
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
             MethodInfo main = typeof(Form1).Assembly.GetType("SWFWUpdater.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
             return StandIns.Run<Form1>(() => main.Invoke(null, new object[] { args }));
         }

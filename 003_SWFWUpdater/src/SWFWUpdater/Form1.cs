@@ -183,6 +183,7 @@ namespace SWFWUpdater
             SetCulture();
             this.Text = myStringHandler.GetString("Title");
             _webUpdate = new XMLWebUpdate(UpdateLink);
+            bool fRefreshed = true;
             try
             {
                 _webUpdate.Refresh();
@@ -192,6 +193,7 @@ namespace SWFWUpdater
                 this._trace.LogError("Exception reading Website " + exGen.Message);
                 labelXTitle.Text = "";
                 panelExMessage.Text = myStringHandler.GetString("ErrNoInternet");
+                fRefreshed = false;
             }
 
             bool SWUpdateNeeded = false;
@@ -200,7 +202,7 @@ namespace SWFWUpdater
             bool scannerDriverNeeded = false;
             string responseMsg = "";
             UpdateCode exitCode = UpdateCode.NoUpdate;
-            bool checkedUpdate = CheckForUpdate(out responseMsg, out SWUpdateNeeded, out FWUpdateNeeded, out printerDriverNeeded, out scannerDriverNeeded);
+            bool checkedUpdate = fRefreshed && CheckForUpdate(out responseMsg, out SWUpdateNeeded, out FWUpdateNeeded, out printerDriverNeeded, out scannerDriverNeeded);
 
             if (QuickCheck)
             {
@@ -328,6 +330,8 @@ namespace SWFWUpdater
         {
             try
             {
+                if (String.IsNullOrEmpty(SwCurrentVersion))  // SW not defined (e.g. firmware only): nothing to check
+                    return true;
                 Version localVersion = new Version(SwCurrentVersion);
                 Version updateVersion = new Version(_webUpdate.SoftwareUpdateVersion);
                 _trace.LogMsg("Current SW Version: " + localVersion.ToString());
@@ -510,6 +514,9 @@ namespace SWFWUpdater
 
             // Next Update SW (if applicable)
             UpdateSoftware();
+            // Run the SW installer here and not in RunWorkerCompleted, so its wait does not block the UI thread
+            if (!String.IsNullOrEmpty(_softwareUpdatePath))
+                e.Result = SendSWUpdate(_softwareUpdatePath);
             _trace.LogMsg("Background worker completed");
         }
 
@@ -568,14 +575,17 @@ namespace SWFWUpdater
                     {
                         this._trace.LogMsg("Unzipping Printer Driver Update to " + unzipDir);
                         FileStream fileStreamIn;
-                        fileStreamIn = File.OpenRead(destFilename);
-                        var zipInStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileStreamIn);
-                        var zip = new ICSharpCode.SharpZipLib.Zip.FastZip();
-                        zip.ExtractZip(destFilename, unzipDir, string.Empty);
+                        using (fileStreamIn = File.OpenRead(destFilename))
+                        using (var zipInStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileStreamIn))
+                        {
+                            var zip = new ICSharpCode.SharpZipLib.Zip.FastZip();
+                            zip.ExtractZip(destFilename, unzipDir, string.Empty);
+                        }
                     }
                     catch (Exception exGen)
                     {
                         this._trace.LogError("Exception unzipping printer driver: " + exGen.Message);
+                        throw new Exception(myStringHandler.GetString("ErrUpdatingPrinterDriver"));
                     }
                 }
 
@@ -617,7 +627,7 @@ namespace SWFWUpdater
                     _trace.LogMsg("UpdateDriver success.");
                     break;
                 }
-                if (numTries-- <= 0)
+                if (--numTries <= 0)
                 {
                     _trace.LogError("UpdateDriver FAILED.");
                     break;
@@ -773,14 +783,17 @@ namespace SWFWUpdater
                     {
                         this._trace.LogMsg("Unzipping SW Update to " + unzipDir);
                         FileStream fileStreamIn;
-                        fileStreamIn = File.OpenRead(destFilename);
-                        var zipInStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileStreamIn);
-                        var zip = new ICSharpCode.SharpZipLib.Zip.FastZip();
-                        zip.ExtractZip(destFilename, unzipDir, string.Empty);
+                        using (fileStreamIn = File.OpenRead(destFilename))
+                        using (var zipInStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileStreamIn))
+                        {
+                            var zip = new ICSharpCode.SharpZipLib.Zip.FastZip();
+                            zip.ExtractZip(destFilename, unzipDir, string.Empty);
+                        }
                     }
                     catch (Exception exGen)
                     {
                         this._trace.LogError("Exception: " + exGen.Message);
+                        throw new Exception(myStringHandler.GetString("ErrUpdatingSW"));
                     }
                 }
 
@@ -1008,14 +1021,17 @@ namespace SWFWUpdater
                         {
                             this._trace.LogMsg("Unzipping FW Update to " + unzipDir);
                             FileStream fileStreamIn;
-                            fileStreamIn = File.OpenRead(destFilename);
-                            var zipInStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileStreamIn);
-                            var zip = new ICSharpCode.SharpZipLib.Zip.FastZip();
-                            zip.ExtractZip(destFilename, unzipDir, string.Empty);
+                            using (fileStreamIn = File.OpenRead(destFilename))
+                            using (var zipInStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileStreamIn))
+                            {
+                                var zip = new ICSharpCode.SharpZipLib.Zip.FastZip();
+                                zip.ExtractZip(destFilename, unzipDir, string.Empty);
+                            }
                         }
                         catch (Exception exGen)
                         {
                             this._trace.LogError("Exception unzipping FW update: " + exGen.Message);
+                            throw new Exception(myStringHandler.GetString("ErrUpdatingFW"));
                         }
                     }
                     
@@ -1072,7 +1088,7 @@ namespace SWFWUpdater
         
         }
 
-        // Software install doesn't return until install is complete
+        // Software install doesn't return until install is complete; true only if the installer succeeded
         private bool MyWaitForExit(Process myProcess)
         {
             _trace.LogMsg("WaitForExit");            
@@ -1087,7 +1103,7 @@ namespace SWFWUpdater
                 _trace.LogMsg("Process still running");
                 if (current <= 98)
                     current += 2;
-                progressBarX1.Value = current;
+                backgroundWorkerRunUpdate.ReportProgress(current, myStringHandler.GetString("SWRunningUpdate"));
                 myProcess.Refresh();    
                 Thread.Sleep(1000);
                 if (timeout++ > 120) // 2 minute timeout
@@ -1101,7 +1117,7 @@ namespace SWFWUpdater
             _trace.LogMsg("Process Exit Code: " + myProcess.ExitCode);
 
             _trace.LogMsg("WaitForExit complete...");
-            return true;
+            return myProcess.ExitCode == 0 || myProcess.ExitCode == 3010;  // 3010: installed, reboot required
         }
 
         // Returns true if success
@@ -1155,6 +1171,7 @@ namespace SWFWUpdater
         {
             RegistryKey rkRoot = Registry.CurrentUser.OpenSubKey(runOnceKeyPath);
             string[] valueNames = rkRoot.GetValueNames();
+            rkRoot.Close();
             bool hasAlreadyBeenRun = false;
 
             // Need to check if there is a dependency, i.e. the .NET install has already run once
@@ -1171,6 +1188,7 @@ namespace SWFWUpdater
             {
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(runOnceKeyPath, true);
                 key.SetValue(valueName, runApplicationPath);
+                key.Close();
             }
         }
 
@@ -1198,7 +1216,7 @@ namespace SWFWUpdater
 
             if (!String.IsNullOrEmpty(_softwareUpdatePath))
             {
-                if (!SendSWUpdate(_softwareUpdatePath))
+                if (!(bool)e.Result)  // installer result from backgroundWorkerRunUpdate_DoWork
                 {
                     fSWError = true;
                     this.Cursor = Cursors.Default;

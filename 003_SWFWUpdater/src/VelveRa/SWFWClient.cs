@@ -397,6 +397,7 @@ namespace VelveRa
                 // The helper's exit code and output are never read. The result comes only from the
                 // files it leaves.
                 myProcess.Start();
+                myProcess.Dispose();  // only its files are read, so release the handle now
 
                 // Start counting
                 myStopwatch.Start();

@@ -32,18 +32,18 @@ namespace VelveRa
             // directory (e.g. file1.txt), GetDirectoryName will just return null.
             try
             {
-                sDir = Path.GetDirectoryName(sPathIn + sFileIn);
+                sDir = Path.GetDirectoryName(Path.Combine(sPathIn, sFileIn));
             }
             catch (Exception){}
             // A null result, from a bare filename or a caught parse error, skips directory
-            // creation. Otherwise sPathIn itself is created, which for C:\Logs\ plus trace.log is
-            // the same folder.
+            // creation. Otherwise the folder of the log file is created, joined from sPathIn and
+            // sFileIn as the listener joins them.
             if (sDir != null)
             {
                 DirectoryInfo di = new DirectoryInfo(sDir);
                 if (!di.Exists)
                 {
-                    Directory.CreateDirectory(sPathIn);
+                    Directory.CreateDirectory(sDir);
                 }
             }
 
