@@ -1,6 +1,13 @@
+extern alias Status;
 extern alias Updater;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using Status::StatusJ5000;
 using Updater::SWFWUpdater;
 using Xunit;
 using Xunit.Abstractions;
@@ -10,9 +17,9 @@ using Xunit.Abstractions;
 namespace J5000.Tests
 {
     /// <summary>
-    /// SWFWUpdater sending firmware. After each file the update waits minutes for the printer and
-    /// then ends on the UI thread, so these tests stop once the file reached the printer and run
-    /// last, after every other dialog.
+    /// SWFWUpdater and StatusJ5000's testing form sending firmware. After each file the program
+    /// waits minutes for the printer and then ends on the UI thread, so these tests stop once the
+    /// file reached the printer and run last, after every other dialog.
     /// </summary>
     public class FirmwareTests
     {
@@ -37,6 +44,26 @@ namespace J5000.Tests
             UpdaterTests.ClickUpdate(form);
             // VersionPGA is byte 35 of the Torlafen record
             StandIns.WaitFor(() => StandIns.Value(address, "/DevMgmt/ProductConfigDyn.xml", "TorlafenStatus").Substring(70, 2) == "1C", 60);
+            StandIns.On(form, form.Close);
+        }
+
+        [Fact]
+        public void The_testing_form_sends_a_firmware_file_by_TCP_and_answers_while_the_printer_installs_it()
+        {
+            string address = StandIns.StartPrinter("J5000 Testing FW", 15);
+            FormMain form = StatusTests.Open("J5000 Testing FW");
+            StandIns.Post(form, StandIns.Field<ButtonX>(form, "buttonXTesting").PerformClick);
+            FormTesting testing = StandIns.WaitFor(() => StandIns.Find<FormTesting>());
+
+            string firmware = Path.Combine(StandIns.Folder, "J5000.ful");
+            File.WriteAllText(firmware, "J5000 FIRMWARE MAIN JPFZFN1405AR\n");
+            StandIns.On(testing, () => StandIns.Field<TextBoxX>(testing, "textBoxX_fileToSendHP").Text = firmware);
+            StandIns.Post(testing, StandIns.Field<ButtonX>(testing, "buttonX_sendFileHP").PerformClick);
+            StandIns.Answer(DialogResult.OK);
+            StandIns.WaitFor(() => StandIns.Value(address, "/DevMgmt/ProductConfigDyn.xml", "Revision") == "JPFZFN1405AR");
+            // The three minutes for the printer pass with the send buttons off, the window answering
+            Task<bool> sendOff = Task.Run(() => StandIns.On(testing, () => !StandIns.Field<ButtonX>(testing, "buttonX_sendFileHP").Enabled));
+            Assert.True(sendOff.Wait(5000) && sendOff.Result);
             StandIns.On(form, form.Close);
         }
     }

@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -119,11 +120,21 @@ namespace J5000.Tests
             CartridgeControl cartridge = Tab<CartridgeControl>(form, "tabPageCartridge", "cartridgeControl");
 
             Assert.Contains("Welcome", StandIns.Text(cartridge, "labelXFirstLaunchInstructions"));
-            foreach (string step in new[] { "Step 1", "Step 2", "Step 3", "Step 4", "priming" })
+            foreach (string step in new[] { "Step 1", "Step 2", "Step 3", "Step 4" })
             {
                 Click(cartridge, "buttonXFirstNext");
                 Assert.Contains(step, StandIns.Text(cartridge, "labelXFirstLaunchInstructions"));
             }
+
+            // Priming goes on until the printer asks for calibration, which an alignment has stopped
+            using (WebClient client = new WebClient())
+                client.UploadString("http://" + address + "/DevMgmt/InternalPrintDyn.xml", "POST", "<InternalPrintDyn><JobType>alignmentPage</JobType></InternalPrintDyn>");
+            Click(cartridge, "buttonXFirstNext");
+            Assert.Contains("priming", StandIns.Text(cartridge, "labelXFirstLaunchInstructions"));
+            // Its polls six seconds apart last five minutes; 50 polls without a pause take some 40 s here
+            Thread.Sleep(50000);
+            Assert.False(StandIns.On(cartridge, () => StandIns.Field<ButtonX>(cartridge, "buttonXFirstNext").Visible));
+            Command(address, "new cartridges");
             StandIns.WaitFor(() => StandIns.On(cartridge, () => StandIns.Field<ButtonX>(cartridge, "buttonXFirstNext").Visible));
 
             Click(cartridge, "buttonXFirstNext");
@@ -134,7 +145,7 @@ namespace J5000.Tests
             FinishAlignment(cartridge);
 
             StandIns.WaitFor(() => !Settings.Default.FirstLaunch);
-            Assert.Equal(1, Pages(address));
+            Assert.Equal(2, Pages(address));
             StandIns.On(form, form.Close);
         }
 
@@ -300,7 +311,7 @@ namespace J5000.Tests
         /// The main window as the program opens it, switched to the printer as a second start
         /// would, once it shows that printer's status.
         /// </summary>
-        private static FormMain Open(string printer, bool firstLaunch = false)
+        internal static FormMain Open(string printer, bool firstLaunch = false)
         {
             Settings.Default.FirstLaunch = firstLaunch;
             Settings.Default.LastUpdateCheck = DateTime.Now;

@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Threading.Tasks;
 using System.IO;
 using System.Windows.Forms;
 using System.Linq;
@@ -135,7 +136,7 @@ namespace StatusJ5000
                 e.Effect = DragDropEffects.None;
         }
 
-        private void buttonX_sendFileHP_Click(object sender, EventArgs e)
+        private async void buttonX_sendFileHP_Click(object sender, EventArgs e)
         {
             if (File.Exists(this.textBoxX_fileToSendHP.Text))
             {
@@ -164,6 +165,7 @@ namespace StatusJ5000
                         _trace.LogMsg(String.Format(@"PrinterName: {0} PortName: {1}", printerName, port));
                     }
                 }
+                searcher.Dispose();
                 if (!String.IsNullOrEmpty(port))
                 {
                     if (port.Contains(@"USB"))
@@ -178,9 +180,9 @@ namespace StatusJ5000
                     if (fFirmwareUpdate)
                     {
                         EnableButtons(false);
-                        Cursor.Current = Cursors.WaitCursor;
-                        Thread.Sleep(180000); // don't do anything while the firmware's being updated
-                        Cursor.Current = Cursors.Default;
+                        UseWaitCursor = true;
+                        await Task.Delay(180000); // don't do anything while the firmware's being updated
+                        UseWaitCursor = false;
                         EnableButtons(true);
                     }
                     MessageBox.Show(@"Firmware update completed");

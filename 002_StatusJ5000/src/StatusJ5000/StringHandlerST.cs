@@ -25,7 +25,7 @@ namespace StatusJ5000
 
             try
             {
-                res = _resManager.GetString(sID);
+                res = _resManager.GetString(sID) ?? throw new MissingManifestResourceException(sID);
             }
             catch (Exception ex)
             {

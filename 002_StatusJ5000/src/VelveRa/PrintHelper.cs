@@ -165,6 +165,7 @@ namespace VelveRa {
                     if (pq.FullName == printer) {
                         return pq;
                     }
+                    pq.Dispose();
                 }
             }
             catch (Exception) {
@@ -217,7 +218,9 @@ namespace VelveRa {
                         retVal = true;
                     }
                 }
+                oReturnCollection.Dispose();
             }
+            oSearcher.Dispose();
             return retVal;
         }
 
@@ -249,7 +252,7 @@ namespace VelveRa {
             // Lists only interfaces of the printer class GUID that are currently present, using
             // the device-interface form of the list.
             IntPtr hInfoSet = Win32.SetupDiGetClassDevs(ref deviceGuid, 0, IntPtr.Zero, Win32.DIGCF_PRESENT | Win32.DIGCF_DEVICEINTERFACE);
-            if (hInfoSet.ToInt32() != -1) {
+            if (hInfoSet.ToInt64() != -1) {
                 bool moreItems = true;
                 int itemIndex = 0;
                 while (moreItems) {
@@ -358,7 +361,7 @@ namespace VelveRa {
         /// false if any write throws. usbStream stays open and belongs to the caller.
         /// </summary>
         public static bool SendFileDirectUSB(FileStream usbStream, string szFileName) {
-            FileStream fs = new FileStream(szFileName, FileMode.Open);
+            FileStream fs = new FileStream(szFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
             BinaryReader br = new BinaryReader(fs);
 
             byte[] fileBytes = new byte[fs.Length];

@@ -362,6 +362,7 @@ namespace VelveRa
                 proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 proc.StartInfo.UseShellExecute = true;
                 proc.Start();
+                proc.Dispose();  // only its files are read, so release the handle now
 
                 //find the elapsed time of the swf operation, for timeout and data collection
                 sw.Start();

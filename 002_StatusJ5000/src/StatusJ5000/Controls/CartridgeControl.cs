@@ -320,7 +320,7 @@ namespace StatusJ5000.Controls
                     // Show the message box to have the user close the cover
                     Invoke(showMsg);
                 }
-                else if(!status && retry-- > 0)
+                else if(!status && retry > 0)
                 {
                     // Unable to get the printer's status
                     _trace.LogMsg("Unable to get cover open status");
@@ -492,6 +492,8 @@ namespace StatusJ5000.Controls
                 if (_lx2000.PrinterStatus.Contains("calibrationRequired"))
                     break;
 
+                // Sleep six seconds and try again
+                Thread.Sleep(6000);
             } while (retry > 0);
         }
 

@@ -251,6 +251,8 @@ namespace StatusJ5000.Controls
 
         private void CalculateLabelsRemaining(long dropCount, Cartridges cartridge)
         {
+            if (dropCount == 0)
+                return;
             #region cartridge. switch
             switch (cartridge)
             {
@@ -292,12 +294,16 @@ namespace StatusJ5000.Controls
             BitBlt(dc2, 0, 0, ClientRectangle.Width, ClientRectangle.Height, dc1, 0, 0, 13369376);
             g.ReleaseHdc(dc1);
             gr.ReleaseHdc(dc2);
+            gr.Dispose();
+            g.Dispose();
             string fileName = System.IO.Path.GetTempPath() + @"TorlafenQuote.jpg";
             myImage.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
-            System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-
-            StartPrint(fs, "Image");
-            fs.Close();
+            myImage.Dispose();
+            using (System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+            {
+                StartPrint(fs, "Image");
+                fs.Close();
+            }
             if (System.IO.File.Exists(fileName))
             {
                 System.IO.File.Delete(fileName);
@@ -324,6 +330,8 @@ namespace StatusJ5000.Controls
 
             g.ReleaseHdc(dc1);
             gr.ReleaseHdc(dc2);
+            gr.Dispose();
+            g.Dispose();
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             string cutJobName = System.IO.Path.GetFileNameWithoutExtension(_appSettings.LastPrintJobName);
 
@@ -337,6 +345,8 @@ namespace StatusJ5000.Controls
             {
                 myImage.Save(saveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
+            myImage.Dispose();
+            saveFileDialog.Dispose();
         }
 
         private void printDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -360,6 +370,7 @@ namespace StatusJ5000.Controls
                 Rectangle destRect = new Rectangle(left, top, newWidth, newHeight);
                 e.Graphics.DrawImage(i, destRect, 0, 0, i.Width, i.Height, GraphicsUnit.Pixel);
             }
+            i.Dispose();
         }
 
         public void StartPrint(System.IO.Stream streamToPrint, string streamType)

@@ -39,14 +39,14 @@ namespace StatusJ5000.Tracing
                 ArrayList pFiles = new ArrayList();
                 string outFile = Path.Combine(Path.GetDirectoryName(pathIn), "J5000.txt");
 
-                StreamWriter sw = File.CreateText(outFile);
-                if (sw != null)
-                {
-                    sw.Write(errorMessage);
-                    RefreshReportFile(false);
-                    sw.Write(_systemInfo);
-                    sw.Close();
-                }
+                using (StreamWriter sw = File.CreateText(outFile))
+                    if (sw != null)
+                    {
+                        sw.Write(errorMessage);
+                        RefreshReportFile(false);
+                        sw.Write(_systemInfo);
+                        sw.Close();
+                    }
                 pFiles.Add(outFile);
 
                 CreateTempApplicationFiles(programDataPath, ref pFiles);
