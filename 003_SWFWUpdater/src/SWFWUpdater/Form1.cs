@@ -1134,7 +1134,10 @@ namespace SWFWUpdater
                 }
 
                 else    // USB connected
-                    _lx2000.SendFileDirectUSB(file);
+                {
+                    if (!_lx2000.SendFileDirectUSB(file))
+                        return false;
+                }
             }
             else
             {
