@@ -693,14 +693,17 @@ namespace SWFWUpdater
                     {
                         this._trace.LogMsg("Unzipping Scanner Driver Update to " + unzipDir);
                         FileStream fileStreamIn;
-                        fileStreamIn = File.OpenRead(destFilename);
-                        var zipInStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileStreamIn);
-                        var zip = new ICSharpCode.SharpZipLib.Zip.FastZip();
-                        zip.ExtractZip(destFilename, unzipDir, string.Empty);
+                        using (fileStreamIn = File.OpenRead(destFilename))
+                        using (var zipInStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileStreamIn))
+                        {
+                            var zip = new ICSharpCode.SharpZipLib.Zip.FastZip();
+                            zip.ExtractZip(destFilename, unzipDir, string.Empty);
+                        }
                     }
                     catch (Exception exGen)
                     {
                         this._trace.LogError("Exception unzipping scanner driver: " + exGen.Message);
+                        throw new Exception(myStringHandler.GetString("ErrUpdatingScannerDriver"));
                     }
                 }
 
