@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
 using Status::StatusJ5000;
 using Updater::SWFWUpdater;
 using Xunit;
@@ -52,14 +50,11 @@ namespace J5000.Tests
         {
             string address = StandIns.StartPrinter("J5000 Testing FW", 15);
             FormMain form = StatusTests.Open("J5000 Testing FW");
-            StandIns.Post(form, StandIns.Field<ButtonX>(form, "buttonXTesting").PerformClick);
-            FormTesting testing = StandIns.WaitFor(() => StandIns.Find<FormTesting>());
+            FormTesting testing = StatusTests.OpenTesting(form);
 
             string firmware = Path.Combine(StandIns.Folder, "J5000.ful");
             File.WriteAllText(firmware, "J5000 FIRMWARE MAIN JPFZFN1405AR\n");
-            StandIns.On(testing, () => StandIns.Field<TextBoxX>(testing, "textBoxX_fileToSendHP").Text = firmware);
-            StandIns.Post(testing, StandIns.Field<ButtonX>(testing, "buttonX_sendFileHP").PerformClick);
-            StandIns.Answer(DialogResult.OK);
+            StatusTests.SendDirect(testing, firmware);
             StandIns.WaitFor(() => StandIns.Value(address, "/DevMgmt/ProductConfigDyn.xml", "Revision") == "JPFZFN1405AR");
             // The three minutes for the printer pass with the send buttons off, the window answering
             Task<bool> sendOff = Task.Run(() => StandIns.On(testing, () => !StandIns.Field<ButtonX>(testing, "buttonX_sendFileHP").Enabled));

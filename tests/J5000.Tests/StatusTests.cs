@@ -76,8 +76,7 @@ namespace J5000.Tests
         {
             string address = StandIns.StartPrinter("J5000 Testing", 13);
             FormMain form = Open("J5000 Testing");
-            StandIns.Post(form, StandIns.Field<ButtonX>(form, "buttonXTesting").PerformClick);
-            FormTesting testing = StandIns.WaitFor(() => StandIns.Find<FormTesting>());
+            FormTesting testing = OpenTesting(form);
 
             StandIns.WaitFor(() => StandIns.Text(testing, "labelX_FwVer") == "FW Version:  JPFZFN1404AR  (2016-02-08)");
             Assert.Equal("C=100 M=100 Y=100 K=100", StandIns.Text(testing, "labelX_inkRemaining"));
@@ -96,9 +95,7 @@ namespace J5000.Tests
 
             string printFile = Path.Combine(StandIns.Folder, "direct.prn");
             File.WriteAllText(printFile, "direct label");
-            StandIns.On(testing, () => StandIns.Field<TextBoxX>(testing, "textBoxX_fileToSendHP").Text = printFile);
-            StandIns.Post(testing, StandIns.Field<ButtonX>(testing, "buttonX_sendFileHP").PerformClick);
-            StandIns.Answer(DialogResult.OK);
+            SendDirect(testing, printFile);
             StandIns.WaitFor(() => Pages(address) == 1);
 
             Click(testing, "buttonXResetTest");
@@ -319,6 +316,23 @@ namespace J5000.Tests
             StandIns.On(form, () => form.CommandLinePrinterName(printer));
             StandIns.WaitFor(() => StandIns.Text(form, "labelXStatus") == "<b>Calibration required</b>");
             return form;
+        }
+
+        internal static FormTesting OpenTesting(FormMain form)
+        {
+            StandIns.Post(form, StandIns.Field<ButtonX>(form, "buttonXTesting").PerformClick);
+            return StandIns.WaitFor(() => StandIns.Find<FormTesting>());
+        }
+
+        /// <summary>
+        /// Sends the file straight to the printer from the testing form and answers the box that
+        /// the send shows first.
+        /// </summary>
+        internal static void SendDirect(FormTesting testing, string file)
+        {
+            StandIns.On(testing, () => StandIns.Field<TextBoxX>(testing, "textBoxX_fileToSendHP").Text = file);
+            StandIns.Post(testing, StandIns.Field<ButtonX>(testing, "buttonX_sendFileHP").PerformClick);
+            StandIns.Answer(DialogResult.OK);
         }
 
         /// <summary>
