@@ -86,9 +86,8 @@ namespace VelveRa
                 if (rt != null && !rt.IsEmpty)
                     isOk = true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string emsg = e.Message;
                 isOk = false;
             }
 
@@ -174,8 +173,7 @@ namespace VelveRa
             {
                 // Looks for TorlafenStatus directly under the root, in the dictionary namespace.
                 // It throws if the config document or the element is missing.
-                string status = _xDocProductConfig.Root.Element(dd + "TorlafenStatus").Value;
-                return status;
+                return _xDocProductConfig.Root.Element(dd + "TorlafenStatus").Value;
             }
         }
 
@@ -187,11 +185,10 @@ namespace VelveRa
         {
             get
             {
-                string rev = _xDocProductConfig.Root.Element(prdcfgdyn + "ProductInformation").Element(dd + "Version").Element(dd + "Revision").Value; ;
-                string dt = _xDocProductConfig.Root.Element(prdcfgdyn + "ProductInformation").Element(dd + "Version").Element(dd + "Date").Value; ;
+                string rev = _xDocProductConfig.Root.Element(prdcfgdyn + "ProductInformation").Element(dd + "Version").Element(dd + "Revision").Value;
+                string dt = _xDocProductConfig.Root.Element(prdcfgdyn + "ProductInformation").Element(dd + "Version").Element(dd + "Date").Value;
 
-                string value = String.Format("FW Version:  {0}  ({1})", rev, dt);
-                return value;
+                return String.Format("FW Version:  {0}  ({1})", rev, dt);
             }
         }
 

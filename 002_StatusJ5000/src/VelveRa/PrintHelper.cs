@@ -3,12 +3,11 @@
  * and the default printer, inspects and purges print queues found by full name, and lists local
  * printers by driver name. For raw USB output, GetConnection finds a present device interface
  * whose path carries the wanted vid and pid and opens it for read and write. It hands back a
- * FileStream that SendFileDirectUSB then fills in writes of up to 32768 bytes. The queue helpers
- * all go through GetPrintQueue, so an unknown name or any spooler error reads as an empty queue
- * rather than an exception.
+ * FileStream that SendFileDirectUSB then fills in writes of up to 32768 bytes. The queue readers
+ * go through GetPrintQueue, so an unknown name or any spooler error reads as an empty queue
+ * rather than an exception; PurgePrintQueue opens its queue itself and throws.
  */
 namespace VelveRa {
-    using Ionic.Zip;
     using Microsoft.Win32;
     using Microsoft.Win32.SafeHandles;
     using System;
@@ -16,13 +15,10 @@ namespace VelveRa {
     using System.ComponentModel;
     using System.Diagnostics;
     using System.IO;
-    using System.IO.Compression;
     using System.Linq;
     using System.Management;
-    using System.Net.Mime;
     using System.Printing;
     using System.Runtime.InteropServices;
-    using System.Security.Principal;
     using System.Text;
 
     public static class PrintHelper {
@@ -56,13 +52,11 @@ namespace VelveRa {
             StringBuilder sb = new StringBuilder(1024);
             Int32 bytes = 0;
             GetPrinterDriverDirectory(null, null, 1, sb, 1024, ref bytes);
-            string runpath = sb.ToString();
 
             path = sb.ToString() + "\\3\\" + driverDLL;
             FileVersionInfo verFile = FileVersionInfo.GetVersionInfo(path);
-            string verStr = verFile.FileVersion;
 
-            return verStr;
+            return verFile.FileVersion;
         }
 
         /// <summary>
@@ -236,12 +230,11 @@ namespace VelveRa {
             try {
                 string path = GetConnectedDevice(Win32.PrinterGuid, vid, pid);
                 if (!string.IsNullOrEmpty(path)) {
-                    SafeFileHandle hidHandle = createDeviceHandle(path);
-                    fileStream = new FileStream(hidHandle, FileAccess.ReadWrite);
+                    SafeFileHandle deviceHandle = createDeviceHandle(path);
+                    fileStream = new FileStream(deviceHandle, FileAccess.ReadWrite);
                 }
             }
-            catch (Exception e) {
-                string strE = e.Message;
+            catch (Exception) {
             }
 
             return fileStream;
@@ -269,19 +262,19 @@ namespace VelveRa {
                         // marshalled size. When SP_DEVINFO_DATA marshals to 32 bytes the code uses
                         // 6 plus the char size, otherwise 4 plus it; with two-byte chars that
                         // gives 8 or 6.
-                        int devicePathSize = (devData.cbSize == 32 ? 6 : 4) + Marshal.SystemDefaultCharSize;
+                        int detailStructSize = (devData.cbSize == 32 ? 6 : 4) + Marshal.SystemDefaultCharSize;
 
                         // Create DetailData structure w/default Path size
-                        Win32.SP_DEVICE_INTERFACE_DETAIL_DATA interfaceDetailData = new Win32.SP_DEVICE_INTERFACE_DETAIL_DATA { cbSize = devicePathSize };
+                        Win32.SP_DEVICE_INTERFACE_DETAIL_DATA interfaceDetailData = new Win32.SP_DEVICE_INTERFACE_DETAIL_DATA { cbSize = detailStructSize };
 
                         UInt32 requiredSize;
-                        Int32 hungSize = 12; //sizeof SP_DEVICE_INTERFACE_DETAIL_DATA with 64bit padding
+                        Int32 detailBufferSize = 12; //sizeof SP_DEVICE_INTERFACE_DETAIL_DATA with 64bit padding
 
                         // The first call uses a small size only to obtain requiredSize; the second
                         // call repeats with that size so DevicePath is filled.
-                        bool result = Win32.SetupDiGetDeviceInterfaceDetail(hInfoSet, ref interfaceData, ref interfaceDetailData, hungSize, out requiredSize, ref devData);
-                        hungSize = Convert.ToInt32(requiredSize);
-                        result = Win32.SetupDiGetDeviceInterfaceDetail(hInfoSet, ref interfaceData, ref interfaceDetailData, hungSize, out requiredSize, ref devData);
+                        bool result = Win32.SetupDiGetDeviceInterfaceDetail(hInfoSet, ref interfaceData, ref interfaceDetailData, detailBufferSize, out requiredSize, ref devData);
+                        detailBufferSize = Convert.ToInt32(requiredSize);
+                        result = Win32.SetupDiGetDeviceInterfaceDetail(hInfoSet, ref interfaceData, ref interfaceDetailData, detailBufferSize, out requiredSize, ref devData);
                         if (result) {
                             try {
                                 // A path without vid or pid makes the parsers throw
@@ -364,12 +357,9 @@ namespace VelveRa {
             FileStream fs = new FileStream(szFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
             BinaryReader br = new BinaryReader(fs);
 
-            byte[] fileBytes = new byte[fs.Length];
             bool isOk = true;
             int lengthToRead = Convert.ToInt32(fs.Length);
-            fileBytes = br.ReadBytes(lengthToRead);
-            int v = 0;
-            int i = 0;
+            byte[] fileBytes = br.ReadBytes(lengthToRead);
 
             //writes the bytes to usb
             try {
@@ -385,12 +375,9 @@ namespace VelveRa {
                     // offset of this piece: 0, then 32768, then 65536 in the 70000-byte example.
                     usbStream.Write(fileBytes, lengthToRead - bytesToSend, packetSize);
                     bytesToSend = bytesToSend - packetSize;
-                    v = v + packetSize;
-                    i++;
                 }
             }
-            catch (Exception e) {
-                string msg = e.Message;
+            catch (Exception) {
                 isOk = false;
             }
 

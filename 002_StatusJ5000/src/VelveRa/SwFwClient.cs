@@ -174,9 +174,8 @@ namespace VelveRa
                     return PerformOp("PUT", location, filename);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string emsg = e.Message;
             }
 
             return false;
@@ -212,8 +211,7 @@ namespace VelveRa
             string file = _tempPath + DifferentiateFilenameWithAppKey(ProductConfigFile);
             xDoc.Save(file);
 
-            bool isOk = PerformOp("PUT", "/DevMgmt/ProductConfigDyn.xml", file);
-            return isOk;
+            return PerformOp("PUT", "/DevMgmt/ProductConfigDyn.xml", file);
         }
 
         // http://www.hp.com/schemas/imaging/con/ledm/internalprintdyn/2008/03/21.xsd
@@ -240,8 +238,7 @@ namespace VelveRa
             xDoc.Save(file);
 
 
-            bool isOk = PerformOp("post", "/DevMgmt/InternalPrintDyn.xml", file);
-            return isOk;
+            return PerformOp("post", "/DevMgmt/InternalPrintDyn.xml", file);
         }
 
         /// <summary>
@@ -272,9 +269,8 @@ namespace VelveRa
                         {
                             xDoc = XDocument.Load(file);
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
-                            string emsg = e.Message;
                         }
 
                         if (xDoc != null)
@@ -314,9 +310,8 @@ namespace VelveRa
                         {
                             xDoc = XDocument.Load(file);
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
-                            string emsg = e.Message;
                         }
 
                         if (xDoc != null)
