@@ -67,8 +67,7 @@ namespace StatusJ5000
 
             labelX_FwVer.Text = _lx2000.HpFwVersion;
 
-            Cartridge c = new Cartridge();
-            c = _lx2000.CartridgeStatus;
+            Cartridge c = _lx2000.CartridgeStatus;
             labelX_inkRemaining.Text = String.Format("C={0} M={1} Y={2} K={3}", c.InkLevelCyan, c.InkLevelMagenta, c.InkLevelYellow, c.InkLevelBlack);
             labelX_inkBrand.Text = String.Format("C={0} M={1} Y={2} K={3}", c.BrandCyan, c.BrandMagenta, c.BrandYellow, c.BrandBlack);
             buttonX_getStatus.Enabled = true;
@@ -236,19 +235,19 @@ namespace StatusJ5000
 
             if (_lx2000.GetState(_printerName) == PrinterState.Connected)
             {
-                Boolean fUpdateRequired;
                 Boolean fUpdateAvailable;
-                if (Updates.CheckUpdates(false, out fUpdateRequired, out fUpdateAvailable, this, false))
+                Boolean fUpdateRejected;
+                if (Updates.CheckUpdates(false, out fUpdateAvailable, out fUpdateRejected, this, false))
                 {
                     _appSettings.LastUpdateCheck = System.DateTime.Now;
                     _appSettings.Save();
-                    if ((fUpdateRequired) && (!fUpdateAvailable))
+                    if ((fUpdateAvailable) && (!fUpdateRejected))
                     {
                         _trace.LogMsg(@"Updates to start - shutdown now.");
                         CloseApp();
                         return;
                     }
-                    else if (!fUpdateRequired)
+                    else if (!fUpdateAvailable)
                     {
                         FormMessageBox mbox = new FormMessageBox("Everything is up to date.", "Updates", "OK", DialogResult.OK);
                         mbox.ShowDialog();

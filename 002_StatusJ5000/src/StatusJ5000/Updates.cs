@@ -32,7 +32,7 @@ namespace StatusJ5000
            
             TracerST tr = TracerST.Instance;
           
-            LX2000 dll = LX2000.Instance;
+            LX2000 lx2000 = LX2000.Instance;
 
             ClassUpdaterST myUpdater = ClassUpdaterST.Instance;
             StringHandlerST myString = StringHandlerST.Instance;
@@ -50,26 +50,26 @@ namespace StatusJ5000
                 string printerDriverVer = VelveRa.PrintHelper.GetPrinterDriverVersion(settings.PrinterDriverDLL);       
                 for (int retries = 3; retries > 0; retries--)
                 {
-                    PrinterState currentState = dll.GetState(dll.PrinterName);
-                    if (currentState == PrinterState.Offline || dll.TorlafenStatusString.Length == 0)
+                    PrinterState currentState = lx2000.GetState(lx2000.PrinterName);
+                    if (currentState == PrinterState.Offline || lx2000.TorlafenStatusString.Length == 0)
                     {
                         tr.LogMsg("CheckUpdate printer offline");
                         cmdLine = string.Format("-printerdriverver{0} ", printerDriverVer);
                     }
                     else
                     {
-                        bool fEthernet = dll.EthernetConnected;
+                        bool fEthernet = lx2000.EthernetConnected;
 
-                        string hpVer = dll.HpFwVersion.Substring(13, 12);
-                        string fwDate = new string(dll.TorlafenStatus.VersionDate).Substring(0,4);
+                        string hpVer = lx2000.HpFwVersion.Substring(13, 12);
+                        string fwDate = new string(lx2000.TorlafenStatus.VersionDate).Substring(0,4);
 
-                        tr.LogMsg(string.Format("PrinterName: {0} Ethernet: {1} IP: {2}", dll.PrinterName, fEthernet, dll.IP_Address));
+                        tr.LogMsg(string.Format("PrinterName: {0} Ethernet: {1} IP: {2}", lx2000.PrinterName, fEthernet, lx2000.IP_Address));
 
                         cmdLine = string.Format("-fwprinter\"{0}\" -mainfwver{1} -fwver{2} -pgaver{3} -printerdriverver{4} -ethernet{5}",
-                                            dll.PrinterName,
+                                            lx2000.PrinterName,
                                             hpVer,
                                             fwDate,
-                                            dll.TorlafenStatus.VersionPGA,
+                                            lx2000.TorlafenStatus.VersionPGA,
                                             printerDriverVer,
                                             fEthernet);
                         break;
@@ -97,7 +97,7 @@ namespace StatusJ5000
                     System.Windows.Forms.DialogResult result = System.Windows.Forms.DialogResult.No;
 
                     string msg = myString.Get("UpdateAvailMsgWithRestart");
-                    Action form = () =>
+                    Action showMessage = () =>
                     {
                         FormMessageBox f = new FormMessageBox(msg,
                             myString.Get("UpdateAvailCheckTitle"),
@@ -106,7 +106,7 @@ namespace StatusJ5000
                         result = f.ShowDialog(parentForm);
                     };
                   
-                    parentForm.Invoke(form);
+                    parentForm.Invoke(showMessage);
 
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {

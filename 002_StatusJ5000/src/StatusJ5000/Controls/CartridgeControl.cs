@@ -313,7 +313,6 @@ namespace StatusJ5000.Controls
             do
             {
                 status = _lx2000.GetStatusWithRetry(_lx2000.PrinterName);
-                string printerStatus = _lx2000.PrinterStatusFormatted;
 
                 if (status && _lx2000.CurrentHpErrorList.Contains(HpError.CoverOpen))
                 {
@@ -504,7 +503,7 @@ namespace StatusJ5000.Controls
         /// </summary>
         public void VisibilityChanged()
         {
-            if(!_initialLaunch && (int)_alignStep <= (int)AlignSteps.Align2)
+            if(!_initialLaunch && _alignStep <= AlignSteps.Align2)
             {
                 EnableButtons(true);
                 _alignStep = AlignSteps.Initial;

@@ -26,12 +26,12 @@ namespace StatusJ5000.Controls
         private uint _currentTotalPageCount;
         private Settings _appSettings;
         private decimal _cyanCost;
-        private decimal _magentCost;
+        private decimal _magentaCost;
         private decimal _yellowCost;
         private decimal _blackCost;
         private decimal _totalCost;
         private decimal _cyanLabelsRemain;
-        private decimal _magentLabelsRemain;
+        private decimal _magentaLabelsRemain;
         private decimal _yellowLabelsRemain;
         private decimal _blackLabelsRemain;
         private System.IO.Stream _streamToPrint;
@@ -109,7 +109,7 @@ namespace StatusJ5000.Controls
                 labelXTotalCostPerLabel.Text = _myString.Get("File") + " " + _appSettings.LastPrintJobName;
                 labelXCost.Text = $"{_myString.Get("EstimatedCost")} {_totalCost:F3} {_myString.Get("PerLabel")}";
                 labelXCyanCost.Text = $"{_myString.Get("CyanCost")}: {_cyanCost:F3}, {_cyanLabelsRemain:F0} {_myString.Get("LabelsRemain")}";
-                labelXMagentaCost.Text = $"{_myString.Get("MagentaCost")}: {_magentCost:F3}, {_magentLabelsRemain:F0} {_myString.Get("LabelsRemain")}";
+                labelXMagentaCost.Text = $"{_myString.Get("MagentaCost")}: {_magentaCost:F3}, {_magentaLabelsRemain:F0} {_myString.Get("LabelsRemain")}";
                 labelXYellowCost.Text = $"{_myString.Get("YellowCost")}: {_yellowCost:F3}, {_yellowLabelsRemain:F0} {_myString.Get("LabelsRemain")}";
                 labelXBlackCost.Text = $"{_myString.Get("BlackCost")}: {_blackCost:F3}, {_blackLabelsRemain:F0} {_myString.Get("LabelsRemain")}";
                 labelXLabelsLastJob.Text = _myString.Get("TotalLabelsLastJob") + " " + _appSettings.LastJobPageCount;
@@ -181,18 +181,18 @@ namespace StatusJ5000.Controls
                 if (_dropCounts.MagentaJobDropCount > 0)
                 {
                     _cyanCost = CalculateInkCost(_dropCounts.CyanJobDropCount, Cartridges.Cyan);
-                    _magentCost = CalculateInkCost(_dropCounts.MagentaJobDropCount, Cartridges.Magenta);
+                    _magentaCost = CalculateInkCost(_dropCounts.MagentaJobDropCount, Cartridges.Magenta);
                     _yellowCost = CalculateInkCost(_dropCounts.YellowJobDropCount, Cartridges.Yellow);
                     _blackCost = CalculateInkCost(_dropCounts.BlackJobDropCount, Cartridges.Black);
 
                     _cyanCost = Math.Round(_cyanCost, 3);
-                    _magentCost = Math.Round(_magentCost, 3);
+                    _magentaCost = Math.Round(_magentaCost, 3);
                     _yellowCost = Math.Round(_yellowCost, 3);
                     _blackCost = Math.Round(_blackCost, 3);
-                    _totalCost = _cyanCost + _magentCost + _yellowCost + _blackCost;
+                    _totalCost = _cyanCost + _magentaCost + _yellowCost + _blackCost;
 
-                    _trace.LogMsg($"JobCost Cyan: {_cyanCost:F3} Magenta: {_magentCost:F3} Yellow: {_yellowCost:F3} Black: {_blackCost:F3}");
-                    _trace.LogMsg($"Total Label Cost {(_cyanCost + _magentCost + _yellowCost + _blackCost):F3}");
+                    _trace.LogMsg($"JobCost Cyan: {_cyanCost:F3} Magenta: {_magentaCost:F3} Yellow: {_yellowCost:F3} Black: {_blackCost:F3}");
+                    _trace.LogMsg($"Total Label Cost {(_cyanCost + _magentaCost + _yellowCost + _blackCost):F3}");
                     _trace.LogMsg($"CyanJobDropCount: {_dropCounts.CyanJobDropCount} MagentaJobDropCount: {_dropCounts.MagentaJobDropCount} YellowJobDropCount: {_dropCounts.YellowJobDropCount} BlackJobDropCount: {_dropCounts.BlackJobDropCount}");
                     _trace.LogMsg("Total Labels Last Job: " + TotalLabelsLastJob());
 
@@ -265,7 +265,7 @@ namespace StatusJ5000.Controls
                 case Cartridges.Magenta:
                     var m = MagentaMaxDropCount / ((decimal)dropCount * 1000 / TotalLabelsLastJob());
                     _trace.LogMsg($"Labels Remain Magenta: {m:F2}");
-                    _magentLabelsRemain = Math.Floor(m);
+                    _magentaLabelsRemain = Math.Floor(m);
                     break;
                  
                 case Cartridges.Yellow:
@@ -352,21 +352,21 @@ namespace StatusJ5000.Controls
         private void printDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             Image i = Image.FromStream(_streamToPrint);
-            RectangleF ev = e.PageSettings.PrintableArea;
+            RectangleF printableArea = e.PageSettings.PrintableArea;
             int left = e.MarginBounds.X;
             int top = e.MarginBounds.Y;
             int newWidth = i.Width;
             int newHeight = i.Height;
-            if (ev.Width < i.Width)
+            if (printableArea.Width < i.Width)
             {
-                float w = ev.Width;
+                float w = printableArea.Width;
                 float h = ((i.Height * w) / i.Width);
                 e.Graphics.DrawImage(i, 0, 0, w, h);
             }
             else
             {
                 newWidth = (e.MarginBounds.Width);
-                newHeight = (int)(i.Height * e.MarginBounds.Width) / i.Width;
+                newHeight = i.Height * e.MarginBounds.Width / i.Width;
                 Rectangle destRect = new Rectangle(left, top, newWidth, newHeight);
                 e.Graphics.DrawImage(i, destRect, 0, 0, i.Width, i.Height, GraphicsUnit.Pixel);
             }

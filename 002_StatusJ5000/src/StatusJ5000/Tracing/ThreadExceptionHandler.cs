@@ -6,12 +6,12 @@ namespace StatusJ5000.Tracing
 {
     public class ThreadExceptionHandler
     {
-        public string SettingsPath;
+        public string ReportPath;
         private readonly TorlafenSupportReportST _supportReport;
 
         public ThreadExceptionHandler(string sPath)
         {
-            SettingsPath = sPath;
+            ReportPath = sPath;
             _supportReport = TorlafenSupportReportST.Instance;
         }
 
@@ -29,9 +29,9 @@ namespace StatusJ5000.Tracing
                                 + ex.GetType()
                                 + "\r\n\r\nStack Trace:\r\n"
                                 + ex.StackTrace;
-            string errorMsgMessageBox = ex.Message + "\r\n\r\nCrash Report will be saved here:\r\n" + SettingsPath + ".zip";
+            string errorMsgMessageBox = ex.Message + "\r\n\r\nCrash Report will be saved here:\r\n" + ReportPath + ".zip";
             string sSaveResult;
-            _supportReport.GenerateReport(SettingsPath, errorMsg, out sSaveResult, false);
+            _supportReport.GenerateReport(ReportPath, errorMsg, out sSaveResult, false);
             FormMessageBox oMessageBox = new FormMessageBox(errorMsgMessageBox, "Unhandled Exception", "OK", DialogResult.OK);
 
             oMessageBox.ShowDialog();

@@ -278,7 +278,7 @@ namespace StatusJ5000.Tracing
             foreach (ManagementObject mo in moc)
             {
                 string tempPrinterName = mo.Properties["Name"].Value.ToString();
-                string sPrinter = tempPrinterName.Split(Convert.ToChar(","))[0];
+                string sPrinter = tempPrinterName.Split(',')[0];
 
                 string jobName = mo.Properties["Document"].Value.ToString();
 
