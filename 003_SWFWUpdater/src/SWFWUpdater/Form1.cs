@@ -93,7 +93,7 @@ namespace SWFWUpdater
             _softwareUpdatePath = "";
 
             QuickCheck = false;
-            LanguageIn = 1;
+            LanguageIn = (short)Languages.English;
             RunAfter = "";
             this.programDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                         SWFWUpdater.Properties.Settings.Default.AppDataFolder);
@@ -433,7 +433,6 @@ namespace SWFWUpdater
         {
             int major;
             int minor;
-            double fwVer;
 
             try
             {
@@ -456,8 +455,7 @@ namespace SWFWUpdater
                 return 0;
             }
 
-            fwVer = major + minor / 100.0;
-            return fwVer;
+            return major + minor / 100.0;
 
         }
 
@@ -482,8 +480,8 @@ namespace SWFWUpdater
         {
             try
             {
-                // ex MainFWVersion: (S]JPFZ#0404.31 (HP5010)  40.31 (HP5010 data)
-                currentVersion = currentVersion.Substring(6, 4);  // Get just the numeric value of the main FW ex. 0404
+                // ex MainFWVersion: JPFZFN1404AR
+                currentVersion = currentVersion.Substring(6, 4);  // Get just the numeric value of the main FW ex. 1404
                 updateVersion = updateVersion.Substring(6, 4);
 
                 int current = Int32.Parse(currentVersion);
@@ -621,7 +619,7 @@ namespace SWFWUpdater
             for (; ; )
             {
                 int ret = TorlafenPlugin.UpdateDriver(sHwID, sInfFile);
-                if (ret == 1)   // sucess!
+                if (ret == 1)   // success!
                 {
                     bRes = true;
                     _trace.LogMsg("UpdateDriver success.");
@@ -874,9 +872,9 @@ namespace SWFWUpdater
                                 finalProgress = 50;
                                 secondsToUpdate = 220;
 
-                                string fpgExtension = System.IO.Path.GetExtension(file);
+                                string fulExtension = System.IO.Path.GetExtension(file);
 
-                                if (fpgExtension != null && fpgExtension.ToLower().Contains(@"ful"))
+                                if (fulExtension != null && fulExtension.ToLower().Contains(@"ful"))
                                 {
                                     // Send .ful firmware file
                                     _trace.LogMsg("Sending Main FW Update file(s) " + file);
@@ -1064,8 +1062,7 @@ namespace SWFWUpdater
                 _trace.LogMsg("Process.Start.  Arguments = " + startInfo.Arguments);
                 Process myProcess = Process.Start(startInfo);
                 _trace.LogError("ProcessID: " + myProcess.Id);
-                bool bExit = MyWaitForExit(myProcess);                
-                return bExit;
+                return MyWaitForExit(myProcess);
             }
             catch (Exception exGen)
             {
@@ -1112,7 +1109,7 @@ namespace SWFWUpdater
                 if (timeout++ > 120) // 2 minute timeout
                 {
                     _trace.LogError("Timed out waiting for installation");
-                    _fUpdating = false; ;
+                    _fUpdating = false;
                     return false;
                 }
             }
@@ -1170,7 +1167,7 @@ namespace SWFWUpdater
         //valueName = identifier for registry key
         //runApplicationPath = file to run ex dir\app.exe
         //    The file must either in the path or full path must be specified
-        //    You can pass commnads here like "cmd /c myapp.exe"
+        //    You can pass commands here like "cmd /c myapp.exe"
         //Note:  This only runs once on the next reboot.
         //Note:  This must be run as an administrator for Vista
         public void AddApplicationToRunOnce(string valueName, string runApplicationPath)
@@ -1381,23 +1378,23 @@ namespace SWFWUpdater
 
         private void SetCulture() 
         {
-            if (LanguageIn == 8)
+            if (LanguageIn == (short)Languages.ChineseSimp)
                 Thread.CurrentThread.CurrentUICulture = m_ChineseCulture;
-            else if (LanguageIn == 10)
+            else if (LanguageIn == (short)Languages.ChineseTrad)
                 Thread.CurrentThread.CurrentUICulture = m_ChineseTradCulture;
-            else if (LanguageIn == 6)
+            else if (LanguageIn == (short)Languages.Dutch)
                 Thread.CurrentThread.CurrentUICulture = m_DutchCulture;
-            else if (LanguageIn == 4)
+            else if (LanguageIn == (short)Languages.French)
                 Thread.CurrentThread.CurrentUICulture = m_FrenchCulture;
-            else if (LanguageIn == 2)
+            else if (LanguageIn == (short)Languages.German)
                 Thread.CurrentThread.CurrentUICulture = m_GermanCulture;
-            else if (LanguageIn == 5)
+            else if (LanguageIn == (short)Languages.Italian)
                 Thread.CurrentThread.CurrentUICulture = m_ItalianCulture;
-            else if (LanguageIn == 7)
+            else if (LanguageIn == (short)Languages.Japanese)
                 Thread.CurrentThread.CurrentUICulture = m_JapaneseCulture;
-            else if (LanguageIn == 9)
+            else if (LanguageIn == (short)Languages.Korean)
                 Thread.CurrentThread.CurrentUICulture = m_KoreanCulture;
-            else if (LanguageIn == 3)
+            else if (LanguageIn == (short)Languages.Spanish)
                 Thread.CurrentThread.CurrentUICulture = m_SpanishCulture;
             else
                 Thread.CurrentThread.CurrentUICulture = m_EnglishCulture;

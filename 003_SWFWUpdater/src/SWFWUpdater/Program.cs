@@ -7,8 +7,8 @@ namespace SWFWUpdater
     {
         /// <summary>
         /// Each option carries its value glued to its name, as StatusJ5000 builds them:
-        /// -fwprinter"name" -mainfwver… -fwver… -pgaver… -printerdriverver… -ethernet… (one of each
-        /// per printer), -updatelink… -swver… -runafter"path" -language… and -quickcheck. In quick
+        /// -fwprinter"name" -mainfwver… -fwver… -pgaver… -ethernet… (one of each per printer),
+        /// -printerdriverver… -updatelink… -swver… -runafter"path" -language… and -quickcheck. In quick
         /// check mode the form closes itself and the process exit code is the UpdateCode.
         /// </summary>
         [STAThread]

@@ -3,9 +3,9 @@
  * run. Every public send or fetch method ends in PerformOp, which starts the helper with printer
  * name, verb, URI, header-file path and data-file path as quoted arguments. PerformOp then polls
  * until both files exist or the configured timeout runs out, and succeeds only if the header's
- * first line contains "OK". The header path, printer name and timeout are fixed in the
- * constructor, and temp filenames carry the application key so that other processes under the same
- * account use different files. The elapsed time and header line of the last request stay readable
+ * first line contains "OK". The header path and timeout are fixed in the constructor, the
+ * printer name until PrinterName is set, and temp filenames carry the application key so that
+ * other processes under the same account use different files. The elapsed time and header line of the last request stay readable
  * afterwards.
  */
 using System;
@@ -151,11 +151,7 @@ namespace VelveRa
                 // lines still classify.
                 using (StreamReader fileCheck = new StreamReader(filename, Encoding.ASCII))
                 {
-                    string line1, line2, line3, text;
-                    line1 = fileCheck.ReadLine();
-                    line2 = fileCheck.ReadLine();
-                    line3 = fileCheck.ReadLine();
-                    text = line1 + line2 + line3;
+                    string text = fileCheck.ReadLine() + fileCheck.ReadLine() + fileCheck.ReadLine();
                     string ext = Path.GetExtension(filename);
                     if (ext != null)
                     {
@@ -181,14 +177,12 @@ namespace VelveRa
                                 return PerformOp("POST", ledmUri, filename);
                             }
                             // This was not a legacy file or an XML file so must be an asynchronous command
-                            string cmdText;
                             // The three ReadLine calls left data in the reader's buffer. Without
                             // dropping it, ReadToEnd would continue from the buffered position
                             // instead of the start reached by the seek.
                             fileCheck.DiscardBufferedData();                // Because of read above we should call this   
                             fileCheck.BaseStream.Seek(0, SeekOrigin.Begin);   // Move back to beginning of the file
-                            cmdText = fileCheck.ReadToEnd();                // Get whole string in one go and stuff into our xml
-                            return PutCommand(cmdText);
+                            return PutCommand(fileCheck.ReadToEnd());       // Get whole string in one go and stuff into our xml
                         }
                     }
                     // Reached for every XML file and for non-XML files that mention
@@ -196,11 +190,10 @@ namespace VelveRa
                     return PerformOp("PUT", ledmUri, filename);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // Open and read failures, and exceptions thrown by PutCommand, all end here and
                 // give false.
-                string err = e.Message;
             }
             return false;
         }
@@ -272,7 +265,7 @@ namespace VelveRa
             // Set destination path & filename of LEDM file
             string fileName = _tempPath + _printerName + "-" + DifferentiateFilenameWithAppKey(xmlFile);
 
-            // Make sure file doesn't exit
+            // Make sure file doesn't exist
             if (MyFile.Delete(fileName))
             {
                 // The delete above is required because PerformOp takes the data file's existence
@@ -294,9 +287,8 @@ namespace VelveRa
                         {
                             xDoc = XDocument.Load(fileName);
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            string err = ex.Message;
                         }
 
                         if (xDoc != null)
@@ -327,7 +319,7 @@ namespace VelveRa
             // Set destination path & filename of LEDM file
             string fileName = _tempPath + _printerName + "-" + DifferentiateFilenameWithAppKey(xmlFile);
 
-            // Make sure file doesn't exit
+            // Make sure file doesn't exist
             if (MyFile.Delete(fileName))
             {
 
@@ -344,9 +336,8 @@ namespace VelveRa
                         {
                             xDoc = XDocument.Load(fileName);
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            string err = ex.Message;
                         }
                         if (xDoc != null)
                         {
