@@ -68,14 +68,12 @@ namespace J5000DiscInstaller
             VelveRa.PrintHelper.GetPrinterList(Properties.Settings.Default.DriverName, ref list);
             if (list.Count>0)
             {
-                var sw = Stopwatch.StartNew();
                 _trace.LogMsg("Getting status from printer");
                 if (_lx2000.GetStatusWithRetry(list[0]))    // do the standard "get status" command
                 {
                     this._serialNum = BitConverter.ToUInt32(_lx2000.TorlafenStatus.TorlafenSerialNumber, 0);
                     _trace.LogMsg("Serial Number: " + _serialNum);
                 }
-                sw.Stop();
             }
             else
             {
@@ -144,9 +142,7 @@ namespace J5000DiscInstaller
 
         private void backgroundWorker_getSerialNum_DoWork(object sender, DoWorkEventArgs e)
         {
-            var sw = Stopwatch.StartNew();
             UpdateTorlafenSerialNumber();
-            sw.Stop();
         }
 
         private void backgroundWorker_getSerialNum_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

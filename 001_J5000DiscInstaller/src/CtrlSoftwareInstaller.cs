@@ -98,7 +98,7 @@ namespace J5000DiscInstaller
             return false;
         }
 
-        private void CtrlPTP_Load(object sender, EventArgs e)
+        private void CtrlSoftwareInstaller_Load(object sender, EventArgs e)
         {
             this.UpdateUIForState();
         }
@@ -444,7 +444,7 @@ namespace J5000DiscInstaller
             this.Controls.Add(this.reflectionLabel1);
             this.Name = "CtrlSoftwareInstaller";
             this.Size = new System.Drawing.Size(621, 453);
-            this.Load += new System.EventHandler(this.CtrlPTP_Load);
+            this.Load += new System.EventHandler(this.CtrlSoftwareInstaller_Load);
             ((System.ComponentModel.ISupportInitialize)(this.SyranexWorkstationDownloadLogo)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
